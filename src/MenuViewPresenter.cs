@@ -1,0 +1,72 @@
+using UnityEngine;
+
+public class MenuViewPresenter : ViewPresenterMono<MenuViewPresenter, MenuView>
+{
+    public MenuViewPresenter()
+    {
+    }
+
+    protected override void InitPanel()
+    {
+        base.InitPanel();
+        GameMgr.Instance.GameState = GameState.HOME;
+        ShowPanel();
+    }
+
+    public override void ShowPanel()
+    {
+        if (!GameMgr.Instance.menuBack)
+        {
+            ViewPresenterMono<CarsViewPresenter, CarsView>.Instance.ShowPanel();
+        }
+        else
+        {
+            base.ShowPanel();
+        }
+
+        GameManager.GameStart();
+    }
+
+    protected override void Execute(ViewEvent ve, object o)
+    {
+        switch (ve)
+        {
+            case ViewEvent.Exit:
+                GameManager.ExitGame(ViewPresenterMono<ShareViewPresenter, ShareView>.Instance.ShowPanel);
+                break;
+            case ViewEvent.MoreGame:
+                ViewPresenterMono<ShareViewPresenter, ShareView>.Instance.ShowPanelAndMore();
+                break;
+            case ViewEvent.Next:
+                ViewPresenterMono<CarsViewPresenter, CarsView>.Instance.ShowPanel();
+                break;
+            case ViewEvent.Rate:
+                GameManager.RateGame();
+                break;
+            case ViewEvent.Share:
+                GameManager.ShareOther();
+                break;
+            case ViewEvent.Rank:
+                GameManager.ShowLeaderboardsRequested(PlayerManager.Instance.MapLevel, 1);
+                break;
+            case ViewEvent.Level:
+                GameManager.ShowAchievementsRequested(PlayerManager.Instance.MapLevel);
+                break;
+            case ViewEvent.Set:
+                ViewPresenterMono<SetViewPresenter, SetView>.Instance.ShowSeting();
+                break;
+            case ViewEvent.FreeCoins:
+                GameMgr.Instance.isGetCoins = true;
+                GameManager.GetFreeCoint();
+                break;
+            case ViewEvent.Game1:
+                GameManager.OpenDownload("com.moto.speed.city.racing.obdelin");
+                break;
+            case ViewEvent.Game2:
+                GameManager.OpenDownload("com.city.real.drift.racing.driving.obdelin");
+                break;
+        }
+
+        SoundManager.Instance.PlayAudio(MusicName.click);
+    }
+}

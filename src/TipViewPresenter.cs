@@ -1,0 +1,14 @@
+public class TipViewPresenter : ViewPresenterMono<TipViewPresenter, TipView>
+{
+    public TipViewPresenter()
+    {
+    }
+
+    public void UpdateTipMessage(string message)
+    {
+        HidePanel();
+        UIAnimation.Instance.TipViewAni(ViewComponent.ui);
+        ViewComponent.UpdateTipMess(message);
+        ShowPanel();
+    }
+}
