@@ -1,0 +1,8 @@
+/// <summary>
+/// 车道方向：与玩家同向 / 对向
+/// </summary>
+public enum Way
+{
+    Forward,
+    Reverse
+}

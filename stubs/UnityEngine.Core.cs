@@ -1,0 +1,487 @@
+// Stand-in for the Unity engine (UnityEngine): not Unity's code; only the members this game calls. Objects, GameObjects, components, transforms.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public class Object
+    {
+        static int nextId;
+        readonly int id = ++nextId;
+        string objName = "";
+        internal bool destroyed;
+
+        internal virtual Object NameHolder => this;
+        public string name { get => NameHolder.objName; set => NameHolder.objName = value ?? ""; }
+        public int GetInstanceID() => id;
+
+        static bool Alive(Object o) => !ReferenceEquals(o, null) && !o.destroyed;
+        static bool Same(Object a, Object b)
+        {
+            bool an = ReferenceEquals(a, null), bn = ReferenceEquals(b, null);
+            if (an && bn) return true;
+            if (bn) return !Alive(a);
+            if (an) return !Alive(b);
+            return ReferenceEquals(a, b);
+        }
+        public static bool operator ==(Object a, Object b) => Same(a, b);
+        public static bool operator !=(Object a, Object b) => !Same(a, b);
+        public static implicit operator bool(Object o) => Alive(o);
+        public override bool Equals(object other) => (other == null || other is Object) && Same(this, other as Object);
+        public override int GetHashCode() => id;
+        public override string ToString() => Alive(this) ? name + " (" + GetType().FullName + ")" : "null";
+
+        public static T Instantiate<T>(T original) where T : Object => (T)Cloner.Clone(original, null, null, null);
+        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Cloner.Clone(original, parent, null, null);
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Cloner.Clone(original, null, position, rotation);
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Cloner.Clone(original, parent, position, rotation);
+        public static Object Instantiate(Object original) => Cloner.Clone(original, null, null, null);
+
+        /// <summary>Destroyed at the end of the current frame (Engine.Frame), as in Unity.</summary>
+        public static void Destroy(Object obj) { if (Alive(obj)) Engine.QueueDestroy(obj); }
+        public static void DestroyImmediate(Object obj) { if (Alive(obj)) Engine.DestroyNow(obj); }
+
+        public static void DontDestroyOnLoad(Object target)
+        {
+            GameObject g = target as GameObject ?? (target as Component)?.gameObject;
+            if (!Alive(g)) return;
+            if (g.transform.parent != null) { Debug.LogWarning("DontDestroyOnLoad only works for root GameObjects or components on root GameObjects."); return; }
+            g.kept = true;
+        }
+
+        public static T FindObjectOfType<T>() where T : Object { var all = FindObjectsOfType<T>(); return all.Length > 0 ? all[0] : null; }
+        public static T[] FindObjectsOfType<T>() where T : Object
+        {
+            var found = new List<T>();
+            foreach (var g in Engine.Objects)
+            {
+                if (!g.activeInHierarchy) continue;
+                if (g is T tg) found.Add(tg);
+                foreach (var c in g.comps) if (c is T tc) found.Add(tc);
+            }
+            return found.ToArray();
+        }
+    }
+
+    public sealed class GameObject : Object
+    {
+        internal readonly List<Component> comps = new List<Component>();
+        internal Transform tr;
+        internal bool selfActive = true, kept, asset, dying;
+
+        public GameObject() : this("New Game Object") { }
+        public GameObject(string name) : this(name, false) { }
+        public GameObject(string name, params Type[] components) : this(name, Array.IndexOf(components, typeof(RectTransform)) >= 0)
+        {
+            foreach (var t in components) if (t != typeof(RectTransform) && t != typeof(Transform)) AddComponent(t);
+        }
+        internal GameObject(string name, bool rect)
+        {
+            this.name = name;
+            tr = rect ? new RectTransform() : new Transform();
+            tr.go = this;
+            comps.Add(tr);
+            Engine.Register(this);
+        }
+
+        public GameObject gameObject => this;
+        public Transform transform => tr;
+        public string tag { get; set; } = "Untagged";
+        public int layer { get; set; }
+        public bool CompareTag(string t) => tag == t;
+
+        public bool activeSelf => selfActive;
+        public bool activeInHierarchy
+        {
+            get { for (var t = tr; t != null; t = t.parentT) if (!t.go.selfActive) return false; return true; }
+        }
+        /// <summary>Old Unity property: get = activeSelf, set = SetActive.</summary>
+        public bool active { get => selfActive; set => SetActive(value); }
+        public void SetActive(bool value)
+        {
+            if (selfActive == value || destroyed) return;
+            selfActive = value;
+            Engine.RefreshTree(this);
+        }
+
+        // Alive, active in the hierarchy and part of the scene (not a prefab asset): what lifecycle calls need.
+        internal bool Live => !dying && !destroyed && activeInHierarchy && !Root.asset;
+        internal GameObject Root { get { var t = tr; while (t.parentT != null) t = t.parentT; return t.go; } }
+
+        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+        public Component AddComponent(Type type)
+        {
+            foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
+                foreach (var req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
+                    if (req != null && GetComponent(req) == null) AddComponent(req);
+            if (typeof(Transform).IsAssignableFrom(type))
+            {
+                if (type == typeof(RectTransform)) SwapToRect();
+                return tr;
+            }
+            if ((typeof(UI.Graphic).IsAssignableFrom(type) || typeof(UI.Selectable).IsAssignableFrom(type)) && !(tr is RectTransform))
+                SwapToRect();
+            var c = AddRaw(type);
+            if (c is Behaviour b) Engine.Refresh(b);
+            return c;
+        }
+        internal Component AddRaw(Type type)
+        {
+            var c = (Component)Activator.CreateInstance(type, true);
+            c.go = this;
+            comps.Add(c);
+            if (c is MonoBehaviour mb) Engine.behaviours.Add(mb);
+            return c;
+        }
+        // Unity's UI components require a RectTransform: the plain Transform is replaced, keeping its place.
+        internal void SwapToRect()
+        {
+            if (tr is RectTransform) return;
+            var old = tr;
+            var rt = new RectTransform { go = this, parentT = old.parentT, lp = old.lp, lr = old.lr, ls = old.ls };
+            rt.children.AddRange(old.children);
+            foreach (var ch in rt.children) ch.parentT = rt;
+            if (old.parentT != null) old.parentT.children[old.parentT.children.IndexOf(old)] = rt;
+            comps[0] = rt;
+            tr = rt;
+            old.children.Clear();
+            old.destroyed = true;
+        }
+
+        public T GetComponent<T>() { foreach (var c in comps) if (c is T t) return t; return default; }
+        public Component GetComponent(Type type) { foreach (var c in comps) if (type.IsInstanceOfType(c)) return c; return null; }
+        public T[] GetComponents<T>() { var l = new List<T>(); foreach (var c in comps) if (c is T t) l.Add(t); return l.ToArray(); }
+        public T GetComponentInChildren<T>(bool includeInactive = false)
+        {
+            var l = new List<T>(); Collect(this, includeInactive, l, true); return l.Count > 0 ? l[0] : default;
+        }
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
+        {
+            var l = new List<T>(); Collect(this, includeInactive, l, false); return l.ToArray();
+        }
+        static bool Collect<T>(GameObject g, bool inactive, List<T> into, bool firstOnly)
+        {
+            if (!inactive && !g.activeInHierarchy) return false;
+            foreach (var c in g.comps) if (c is T t) { into.Add(t); if (firstOnly) return true; }
+            foreach (var ch in g.tr.children) if (Collect(ch.go, inactive, into, firstOnly)) return true;
+            return false;
+        }
+        public T GetComponentInParent<T>(bool includeInactive = false)
+        {
+            for (var t = tr; t != null; t = t.parentT)
+                if (includeInactive || t.go.activeInHierarchy) { var c = t.go.GetComponent<T>(); if (c != null) return c; }
+            return default;
+        }
+
+        /// <summary>Calls the named method (any access) on every MonoBehaviour here, with the value if it takes one. Inactive objects get nothing.</summary>
+        public void SendMessage(string methodName, object value = null)
+        {
+            if (!activeInHierarchy || destroyed) return;
+            foreach (var c in comps.ToArray())
+            {
+                if (!(c is MonoBehaviour mb) || c.destroyed) continue;
+                for (var t = c.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+                {
+                    MethodInfo call = null; object[] args = null;
+                    foreach (var m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    {
+                        if (m.Name != methodName) continue;
+                        var ps = m.GetParameters();
+                        if (ps.Length == 1 && (value == null ? !ps[0].ParameterType.IsValueType : ps[0].ParameterType.IsInstanceOfType(value))) { call = m; args = new[] { value }; break; }
+                        if (ps.Length == 0 && call == null) call = m;
+                    }
+                    if (call != null) { Engine.Call(call, mb, args); break; }
+                }
+            }
+        }
+    }
+
+    public class Component : Object
+    {
+        internal GameObject go;
+        internal override Object NameHolder => go;
+        public GameObject gameObject => go;
+        public Transform transform => go.tr;
+        public string tag { get => go.tag; set => go.tag = value; }
+        public bool CompareTag(string t) => go.tag == t;
+
+        public T GetComponent<T>() => go.GetComponent<T>();
+        public Component GetComponent(Type type) => go.GetComponent(type);
+        public T[] GetComponents<T>() => go.GetComponents<T>();
+        public T GetComponentInChildren<T>(bool includeInactive = false) => go.GetComponentInChildren<T>(includeInactive);
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
+        public T GetComponentInParent<T>(bool includeInactive = false) => go.GetComponentInParent<T>(includeInactive);
+        public void SendMessage(string methodName, object value = null) => go.SendMessage(methodName, value);
+
+        // Instantiate: a stand-in component copies its own state here (map: original object -> its copy, else itself).
+        internal virtual void CopyFrom(Component src, Func<Object, Object> map) { }
+    }
+
+    public class Behaviour : Component
+    {
+        bool en = true;
+        internal bool awoken, notified, started;
+        public bool enabled
+        {
+            get => en;
+            set { if (en == value) return; en = value; Engine.Refresh(this); }
+        }
+        public bool isActiveAndEnabled => notified;
+        internal virtual void EngineEnabled() { }
+        internal virtual void EngineDisabled() { }
+        internal override void CopyFrom(Component src, Func<Object, Object> map) { en = ((Behaviour)src).en; }
+    }
+
+    public class MonoBehaviour : Behaviour
+    {
+        internal readonly List<Coroutine> running = new List<Coroutine>();
+
+        public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine, null);
+        public Coroutine StartCoroutine(string methodName, object value = null)
+        {
+            for (var t = GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+                foreach (var m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (m.Name != methodName || !typeof(IEnumerator).IsAssignableFrom(m.ReturnType)) continue;
+                    int n = m.GetParameters().Length;
+                    if (n > 1) continue;
+                    IEnumerator routine;
+                    try { routine = (IEnumerator)m.Invoke(this, n == 1 ? new[] { value } : null); }
+                    catch (TargetInvocationException e) { Debug.LogException(e.InnerException); return null; }
+                    return Engine.StartCoroutine(this, routine, methodName);
+                }
+            Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
+            return null;
+        }
+        public void StopCoroutine(IEnumerator routine) { foreach (var c in running.ToArray()) if (c.routine == routine) Engine.Stop(c); }
+        public void StopCoroutine(Coroutine routine) { if (routine != null && routine.owner == this) Engine.Stop(routine); }
+        /// <summary>Stops only coroutines started with StartCoroutine(string) of that name, as in Unity.</summary>
+        public void StopCoroutine(string methodName) { foreach (var c in running.ToArray()) if (c.methodName == methodName) Engine.Stop(c); }
+        public void StopAllCoroutines() { foreach (var c in running.ToArray()) Engine.Stop(c); }
+        public static void print(object message) => Debug.Log(message);
+    }
+
+    public class YieldInstruction { }
+    public sealed class WaitForSeconds : YieldInstruction
+    {
+        internal readonly float seconds;
+        public WaitForSeconds(float seconds) { this.seconds = seconds; }
+    }
+    public sealed class Coroutine : YieldInstruction
+    {
+        internal MonoBehaviour owner;
+        internal IEnumerator routine;
+        internal string methodName;
+        internal bool done;
+        internal int lastFrame;
+        internal float waitLeft;
+        internal Coroutine child, waiter;
+        internal Coroutine() { }
+    }
+
+    public class Transform : Component, IEnumerable
+    {
+        internal Transform parentT;
+        internal readonly List<Transform> children = new List<Transform>();
+        internal Vector3 lp, ls = Vector3.one;
+        internal Quaternion lr = Quaternion.identity;
+        internal Transform() { }
+
+        public Transform parent { get => parentT; set => SetParent(value, true); }
+        public void SetParent(Transform p) => SetParent(p, true);
+        public void SetParent(Transform p, bool worldPositionStays)
+        {
+            if (ReferenceEquals(p, parentT)) return;
+            for (var t = p; t != null; t = t.parentT)
+                if (ReferenceEquals(t, this)) { Debug.LogError("Failed to set the parent of " + name + ": it would be its own ancestor."); return; }
+            Vector3 pos = position, scale = lossyScale;
+            Quaternion rot = rotation;
+            parentT?.children.Remove(this);
+            parentT = p;
+            p?.children.Add(this);
+            if (worldPositionStays)
+            {
+                position = pos; rotation = rot;
+                Vector3 ps = p != null ? p.lossyScale : Vector3.one;
+                ls = new Vector3(Div(scale.x, ps.x), Div(scale.y, ps.y), Div(scale.z, ps.z));
+            }
+            Engine.RefreshTree(go);
+        }
+        static float Div(float a, float b) => b != 0f ? a / b : 0f;
+
+        public Transform root { get { var t = this; while (t.parentT != null) t = t.parentT; return t; } }
+        public int childCount => children.Count;
+        public Transform GetChild(int index)
+        {
+            if (index < 0 || index >= children.Count) throw new UnityException("Transform child out of bounds");
+            return children[index];
+        }
+        /// <summary>A direct child by name; "a/b" walks down.</summary>
+        public Transform Find(string n)
+        {
+            Transform cur = this;
+            foreach (var part in n.Split('/'))
+            {
+                Transform next = null;
+                foreach (var c in cur.children) if (c.name == part) { next = c; break; }
+                if (next == null) return null;
+                cur = next;
+            }
+            return cur;
+        }
+        public void SetAsLastSibling() { if (parentT == null) return; parentT.children.Remove(this); parentT.children.Add(this); }
+        public void SetAsFirstSibling() { if (parentT == null) return; parentT.children.Remove(this); parentT.children.Insert(0, this); }
+        public int GetSiblingIndex() => parentT == null ? 0 : parentT.children.IndexOf(this);
+        public void SetSiblingIndex(int i)
+        {
+            if (parentT == null) return;
+            parentT.children.Remove(this);
+            parentT.children.Insert(Mathf.Clamp(i, 0, parentT.children.Count), this);
+        }
+        public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
+
+        public Vector3 localPosition { get => lp; set => lp = value; }
+        public Quaternion localRotation { get => lr; set => lr = value; }
+        public Vector3 localScale { get => ls; set => ls = value; }
+        public Vector3 localEulerAngles { get => lr.eulerAngles; set => lr = Quaternion.Euler(value); }
+
+        // World = parent.position + parent.rotation * (parent.lossyScale . local); rotations compose; scales multiply per axis.
+        public Vector3 position
+        {
+            get => parentT == null ? lp : parentT.position + parentT.rotation * Vector3.Scale(parentT.lossyScale, lp);
+            set
+            {
+                if (parentT == null) { lp = value; return; }
+                Vector3 v = Quaternion.Inverse(parentT.rotation) * (value - parentT.position), s = parentT.lossyScale;
+                lp = new Vector3(Div(v.x, s.x), Div(v.y, s.y), Div(v.z, s.z));
+            }
+        }
+        public Quaternion rotation
+        {
+            get => parentT == null ? lr : parentT.rotation * lr;
+            set => lr = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value;
+        }
+        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
+        public Vector3 lossyScale => parentT == null ? ls : Vector3.Scale(parentT.lossyScale, ls);
+        public Vector3 forward => rotation * Vector3.forward;
+        public Vector3 up => rotation * Vector3.up;
+        public Vector3 right => rotation * Vector3.right;
+
+        public void Translate(Vector3 translation, Space relativeTo = Space.Self) =>
+            position += relativeTo == Space.Self ? rotation * translation : translation;
+        public void Translate(float x, float y, float z, Space relativeTo = Space.Self) => Translate(new Vector3(x, y, z), relativeTo);
+        public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
+        {
+            if (relativeTo == Space.Self) lr = lr * Quaternion.Euler(eulers);
+            else rotation = Quaternion.Euler(eulers) * rotation;
+        }
+        public void Rotate(float x, float y, float z, Space relativeTo = Space.Self) => Rotate(new Vector3(x, y, z), relativeTo);
+        public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
+    }
+
+    public sealed class RectTransform : Transform
+    {
+        internal RectTransform() { }
+        public Vector2 sizeDelta { get; set; } = new Vector2(100, 100);
+        /// <summary>Here simply the local position's x and y.</summary>
+        public Vector2 anchoredPosition { get => lp; set => lp = new Vector3(value.x, value.y, lp.z); }
+        internal override void CopyFrom(Component src, Func<Object, Object> map) { sizeDelta = ((RectTransform)src).sizeDelta; }
+    }
+
+    public class UnityException : Exception { public UnityException(string message) : base(message) { } }
+
+    // Instantiate: a deep copy of a GameObject's hierarchy, references inside it pointed at the copy.
+    static class Cloner
+    {
+        internal static Object Clone(Object original, Transform parent, Vector3? pos, Quaternion? rot)
+        {
+            if (ReferenceEquals(original, null) || original.destroyed) throw new ArgumentException("The Object you want to instantiate is null.");
+            GameObject src = original as GameObject ?? (original as Component)?.gameObject;
+            if (src == null)
+            {
+                if (original is Material m) return new Material(m) { name = m.name + "(Clone)" };
+                throw new NotSupportedException("The stand-in can only instantiate GameObjects, components and materials.");
+            }
+            var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
+            var pairs = new List<(Component from, Component to)>();
+            GameObject copy = Tree(src, map, pairs);
+            copy.name = src.name + "(Clone)";
+            Object Map(Object o) => !ReferenceEquals(o, null) && map.TryGetValue(o, out var c) ? c : o;
+            foreach (var (from, to) in pairs)
+            {
+                to.CopyFrom(from, Map);
+                if (to is MonoBehaviour) CopyFields(from, to, Map, 0);
+            }
+            Transform ct = copy.tr;
+            if (parent != null) { ct.parentT = parent; parent.children.Add(ct); }
+            if (pos.HasValue) { ct.position = pos.Value; ct.rotation = rot.Value; }
+            else if (parent == null) { ct.lp = src.tr.position; ct.lr = src.tr.rotation; }
+            Engine.RefreshTree(copy);
+            return map[original];
+        }
+
+        static GameObject Tree(GameObject src, Dictionary<Object, Object> map, List<(Component, Component)> pairs)
+        {
+            var g = new GameObject(src.name, src.tr is RectTransform) { tag = src.tag, layer = src.layer, selfActive = src.selfActive };
+            map[src] = g; map[src.tr] = g.tr;
+            g.tr.lp = src.tr.lp; g.tr.lr = src.tr.lr; g.tr.ls = src.tr.ls;
+            pairs.Add((src.tr, g.tr));
+            foreach (var c in src.comps)
+            {
+                if (c is Transform) continue;
+                var cc = g.AddRaw(c.GetType());
+                map[c] = cc; pairs.Add((c, cc));
+            }
+            foreach (var ch in src.tr.children)
+            {
+                var gc = Tree(ch.go, map, pairs);
+                gc.tr.parentT = g.tr; g.tr.children.Add(gc.tr);
+            }
+            return g;
+        }
+
+        // The fields Unity serializes: public or [SerializeField], not static/readonly/[NonSerialized]/delegates.
+        internal static void CopyFields(object from, object to, Func<Object, Object> map, int depth)
+        {
+            for (var t = from.GetType(); t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false))) continue;
+                    if (Value(f.FieldType, f.GetValue(from), map, depth, out object v)) f.SetValue(to, v);
+                }
+        }
+
+        static bool Value(Type t, object v, Func<Object, Object> map, int depth, out object result)
+        {
+            result = v;
+            if (typeof(Delegate).IsAssignableFrom(t)) return false;
+            if (t.IsValueType || t == typeof(string)) return true;
+            if (typeof(Object).IsAssignableFrom(t)) { result = map((Object)v); return true; }
+            if (v == null) return Plain(t) || t.IsArray || IsList(t);
+            if (t.IsArray)
+            {
+                var e = t.GetElementType();
+                var src = (Array)v; var arr = Array.CreateInstance(e, src.Length);
+                for (int i = 0; i < src.Length; i++) { if (!Value(e, src.GetValue(i), map, depth, out var x)) return false; arr.SetValue(x, i); }
+                result = arr; return true;
+            }
+            if (IsList(t))
+            {
+                var e = t.GetGenericArguments()[0];
+                var list = (IList)Activator.CreateInstance(t);
+                foreach (var item in (IList)v) { if (!Value(e, item, map, depth, out var x)) return false; list.Add(x); }
+                result = list; return true;
+            }
+            if (!Plain(t)) return false;
+            if (t.Assembly == typeof(Object).Assembly || depth >= 7) return true; // stand-in classes (AnimationCurve...) by reference
+            var copy = Activator.CreateInstance(v.GetType(), true);                  // the game's [Serializable] classes: a copy, as Unity's
+            CopyFields(v, copy, map, depth + 1);
+            result = copy; return true;
+        }
+        static bool IsList(Type t) => t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>);
+        static bool Plain(Type t) => t.IsClass && !t.IsAbstract && t.IsDefined(typeof(SerializableAttribute), false)
+                                     && t.Assembly != typeof(object).Assembly && !(t.Namespace ?? "").StartsWith("System");
+    }
+}
