@@ -35,7 +35,7 @@ public class Host
         SceneManager.LoadScene(0);
         Engine.Frame(Frame);
         Engine.Frame(Frame);
-        shown = Lines();
+        shown = Lines(false);
     }
 
     /// <summary>Runs one typed command and prints what changed on screen.</summary>
@@ -51,9 +51,12 @@ public class Host
         {
             output.WriteLine("Error: " + e.Message);
         }
-        var now = Lines();
+        var now = Lines(false);
         if (a[0] != "show")
+        {
+            foreach (var l in Except(shown, now)) output.WriteLine("- " + l);
             foreach (var l in Except(now, shown)) output.WriteLine(l);
+        }
         shown = now;
     }
 
@@ -143,7 +146,7 @@ public class Host
     }
 
     /// <summary>What the screen shows: each open panel's texts, buttons and images, and the cars and things on the road.</summary>
-    public List<string> Lines()
+    public List<string> Lines(bool positions = true)
     {
         var lines = new List<string>();
         var viewObject = typeof(ViewMono).GetField("ViewObject", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -156,7 +159,7 @@ public class Host
         {
             var p = go.transform.position;
             var share = go.GetComponent<PlayShare>();
-            lines.Add($"{go.tag}: {go.name} at x={p.x:0.#} z={p.z:0.#}" + (share ? " paint " + share.bodyMaterial.GetColor("_DiffuseColor") : ""));
+            lines.Add($"{go.tag}: {go.name}" + (positions ? $" at x={p.x:0.#} z={p.z:0.#}" : "") + (share ? " paint " + share.bodyMaterial.GetColor("_DiffuseColor") : ""));
         }
         return lines;
     }
@@ -174,7 +177,7 @@ public class Host
             lines.Add($"{panel}: {go.name} \"{text.text}\"");
         else if (drop != null)
             lines.Add($"{panel}: {go.name} = {drop.options[drop.value].text}");
-        else if (image != null && go.name.StartsWith("img"))
+        else if (image != null && (go.name.StartsWith("img") || char.IsDigit(go.name[0])))
             lines.Add($"{panel}: {go.name}" + (image.sprite != null ? " " + image.sprite.name : "") + (image.fillAmount < 1 ? $" fill {image.fillAmount:0.00}" : ""));
         foreach (Transform child in t)
             if (child.gameObject.activeSelf) Walk(child, panel, lines);

@@ -374,9 +374,9 @@ public class CarsView : ViewMono
         TextDict[txtNextAcc].text = car.NextAcc.ToString();
 
         TextDict[txtSpeedLevel].text = "LV" + (car.SpeedLevel + 1);
-        TextDict[txtBrakeLevel].text = "LV" + (car.SpeedLevel + 1);
-        TextDict[txtFuelLevel].text = "LV" + (car.SpeedLevel + 1);
-        TextDict[txtAccLevel].text = "LV" + (car.SpeedLevel + 1);
+        TextDict[txtBrakeLevel].text = "LV" + (car.BrakeLevel + 1);
+        TextDict[txtFuelLevel].text = "LV" + (car.FuelLevel + 1);
+        TextDict[txtAccLevel].text = "LV" + (car.AccLevel + 1);
 
         TextDict[txtSpeedUpCoins].text = car.NextSpeedCoins == 0 ? MAX : car.NextSpeedCoins.ToString();
         TextDict[txtBrakeUpCoins].text = car.NextBrakeCoins == 0 ? MAX : car.NextBrakeCoins.ToString();

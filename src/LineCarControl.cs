@@ -36,12 +36,12 @@ public class LineCarControl : MonoBehaviour
         if (GameMgr.Instance.useFull && full > 0)
         {
             full = Mathf.Max(0, full - dt);
-            speed = Mathf.MoveTowards(speed, car.MaxSpeed * 1.3f, car.Acc * 4 * dt);
+            speed = Mathf.MoveTowards(speed, car.MaxSpeed * 1.3f, car.Acc * 8 * dt);
         }
         else if (brake > 0)
-            speed = Mathf.MoveTowards(speed, 0, car.Brake * 2 * dt);
+            speed = Mathf.MoveTowards(speed, 0, car.Brake * 3 * dt);
         else if (motor > 0 || speed > car.MaxSpeed)
-            speed = Mathf.MoveTowards(speed, car.MaxSpeed, car.Acc * 2 * dt);
+            speed = Mathf.MoveTowards(speed, car.MaxSpeed, car.Acc * 4 * dt);
         else
             speed = Mathf.MoveTowards(speed, 0, 5 * dt);
 

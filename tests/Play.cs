@@ -30,3 +30,28 @@ public class Play
 
     public static Player Player => PlayerManager.Instance.player;
 }
+
+public static class Race
+{
+    /// <summary>From the garage to career map i (opened first), racing.</summary>
+    public static Play Career(int map, params string[] commands)
+    {
+        var play = new Play();
+        MapManager.Instance.mapList[map].Locked = false;
+        play.Do("click btnNext", "click btnNext", "click " + map, "click btnPlay", "wait 0.1");
+        play.Do(commands);
+        return play;
+    }
+
+    /// <summary>From the garage to a race in ENDLESS, TIMETRIAL or FREERIDE on the one-way road.</summary>
+    public static Play Mode(string mode, params string[] commands)
+    {
+        var play = new Play();
+        Play.Player.TimeOneWayLocked = false;
+        play.Do("click btnNext", "click btn" + mode, "click btnOneWay", "click btnNext", "click btnPlay", "wait 0.1");
+        play.Do(commands);
+        return play;
+    }
+
+    public static GameMgr Mgr => GameMgr.Instance;
+}
