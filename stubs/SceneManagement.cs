@@ -7,9 +7,7 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name { get; }
-        public int buildIndex { get; }
-        internal Scene(string name, int buildIndex) { this.name = name; this.buildIndex = buildIndex; }
-        public bool IsValid() => buildIndex >= 0;
+        internal Scene(string name) { this.name = name; }
     }
 
     /// <summary>Scenes are builders the host registers; a load happens at the start of the next Engine.Frame.</summary>
@@ -17,7 +15,7 @@ namespace UnityEngine.SceneManagement
     {
         static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
         static int pending = -1;
-        static Scene active = new Scene("", -1);
+        static Scene active = new Scene("");
 
         public static Scene GetActiveScene() => active;
 
@@ -47,9 +45,9 @@ namespace UnityEngine.SceneManagement
             int i = pending;
             pending = -1;
             Engine.UnloadScene();
-            active = new Scene(scenes[i].name, i);
+            active = new Scene(scenes[i].name);
             scenes[i].build();
         }
-        internal static void Clear() { scenes.Clear(); pending = -1; active = new Scene("", -1); }
+        internal static void Clear() { scenes.Clear(); pending = -1; active = new Scene(""); }
     }
 }

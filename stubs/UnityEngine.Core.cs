@@ -15,7 +15,6 @@ namespace UnityEngine
 
         internal virtual Object NameHolder => this;
         public string name { get => NameHolder.objName; set => NameHolder.objName = value ?? ""; }
-        public int GetInstanceID() => id;
 
         static bool Alive(Object o) => !ReferenceEquals(o, null) && !o.destroyed;
         static bool Same(Object a, Object b)
@@ -34,14 +33,10 @@ namespace UnityEngine
         public override string ToString() => Alive(this) ? name + " (" + GetType().FullName + ")" : "null";
 
         public static T Instantiate<T>(T original) where T : Object => (T)Cloner.Clone(original, null, null, null);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Cloner.Clone(original, parent, null, null);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Cloner.Clone(original, null, position, rotation);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Cloner.Clone(original, parent, position, rotation);
-        public static Object Instantiate(Object original) => Cloner.Clone(original, null, null, null);
 
         /// <summary>Destroyed at the end of the current frame (Engine.Frame), as in Unity.</summary>
         public static void Destroy(Object obj) { if (Alive(obj)) Engine.QueueDestroy(obj); }
-        public static void DestroyImmediate(Object obj) { if (Alive(obj)) Engine.DestroyNow(obj); }
 
         public static void DontDestroyOnLoad(Object target)
         {
@@ -49,19 +44,6 @@ namespace UnityEngine
             if (!Alive(g)) return;
             if (g.transform.parent != null) { Debug.LogWarning("DontDestroyOnLoad only works for root GameObjects or components on root GameObjects."); return; }
             g.kept = true;
-        }
-
-        public static T FindObjectOfType<T>() where T : Object { var all = FindObjectsOfType<T>(); return all.Length > 0 ? all[0] : null; }
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            var found = new List<T>();
-            foreach (var g in Engine.Objects)
-            {
-                if (!g.activeInHierarchy) continue;
-                if (g is T tg) found.Add(tg);
-                foreach (var c in g.comps) if (c is T tc) found.Add(tc);
-            }
-            return found.ToArray();
         }
     }
 
@@ -71,7 +53,6 @@ namespace UnityEngine
         internal Transform tr;
         internal bool selfActive = true, kept, asset, dying;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false) { }
         public GameObject(string name, params Type[] components) : this(name, Array.IndexOf(components, typeof(RectTransform)) >= 0)
         {
@@ -89,8 +70,6 @@ namespace UnityEngine
         public GameObject gameObject => this;
         public Transform transform => tr;
         public string tag { get; set; } = "Untagged";
-        public int layer { get; set; }
-        public bool CompareTag(string t) => tag == t;
 
         public bool activeSelf => selfActive;
         public bool activeInHierarchy
@@ -113,9 +92,6 @@ namespace UnityEngine
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
         public Component AddComponent(Type type)
         {
-            foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (var req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-                    if (req != null && GetComponent(req) == null) AddComponent(req);
             if (typeof(Transform).IsAssignableFrom(type))
             {
                 if (type == typeof(RectTransform)) SwapToRect();
@@ -151,12 +127,7 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() { foreach (var c in comps) if (c is T t) return t; return default; }
-        public Component GetComponent(Type type) { foreach (var c in comps) if (type.IsInstanceOfType(c)) return c; return null; }
         public T[] GetComponents<T>() { var l = new List<T>(); foreach (var c in comps) if (c is T t) l.Add(t); return l.ToArray(); }
-        public T GetComponentInChildren<T>(bool includeInactive = false)
-        {
-            var l = new List<T>(); Collect(this, includeInactive, l, true); return l.Count > 0 ? l[0] : default;
-        }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             var l = new List<T>(); Collect(this, includeInactive, l, false); return l.ToArray();
@@ -167,12 +138,6 @@ namespace UnityEngine
             foreach (var c in g.comps) if (c is T t) { into.Add(t); if (firstOnly) return true; }
             foreach (var ch in g.tr.children) if (Collect(ch.go, inactive, into, firstOnly)) return true;
             return false;
-        }
-        public T GetComponentInParent<T>(bool includeInactive = false)
-        {
-            for (var t = tr; t != null; t = t.parentT)
-                if (includeInactive || t.go.activeInHierarchy) { var c = t.go.GetComponent<T>(); if (c != null) return c; }
-            return default;
         }
 
         /// <summary>Calls the named method (any access) on every MonoBehaviour here, with the value if it takes one. Inactive objects get nothing.</summary>
@@ -205,15 +170,9 @@ namespace UnityEngine
         public GameObject gameObject => go;
         public Transform transform => go.tr;
         public string tag { get => go.tag; set => go.tag = value; }
-        public bool CompareTag(string t) => go.tag == t;
 
         public T GetComponent<T>() => go.GetComponent<T>();
-        public Component GetComponent(Type type) => go.GetComponent(type);
-        public T[] GetComponents<T>() => go.GetComponents<T>();
-        public T GetComponentInChildren<T>(bool includeInactive = false) => go.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
-        public T GetComponentInParent<T>(bool includeInactive = false) => go.GetComponentInParent<T>(includeInactive);
-        public void SendMessage(string methodName, object value = null) => go.SendMessage(methodName, value);
 
         // Instantiate: a stand-in component copies its own state here (map: original object -> its copy, else itself).
         internal virtual void CopyFrom(Component src, Func<Object, Object> map) { }
@@ -239,37 +198,17 @@ namespace UnityEngine
         internal readonly List<Coroutine> running = new List<Coroutine>();
 
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine, null);
-        public Coroutine StartCoroutine(string methodName, object value = null)
-        {
-            for (var t = GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-                foreach (var m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    if (m.Name != methodName || !typeof(IEnumerator).IsAssignableFrom(m.ReturnType)) continue;
-                    int n = m.GetParameters().Length;
-                    if (n > 1) continue;
-                    IEnumerator routine;
-                    try { routine = (IEnumerator)m.Invoke(this, n == 1 ? new[] { value } : null); }
-                    catch (TargetInvocationException e) { Debug.LogException(e.InnerException); return null; }
-                    return Engine.StartCoroutine(this, routine, methodName);
-                }
-            Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
-            return null;
-        }
-        public void StopCoroutine(IEnumerator routine) { foreach (var c in running.ToArray()) if (c.routine == routine) Engine.Stop(c); }
         public void StopCoroutine(Coroutine routine) { if (routine != null && routine.owner == this) Engine.Stop(routine); }
-        /// <summary>Stops only coroutines started with StartCoroutine(string) of that name, as in Unity.</summary>
+        /// <summary>Stops only coroutines started with StartCoroutine(string) of that name, as in Unity (the stand-in has no StartCoroutine(string), so none).</summary>
         public void StopCoroutine(string methodName) { foreach (var c in running.ToArray()) if (c.methodName == methodName) Engine.Stop(c); }
-        public void StopAllCoroutines() { foreach (var c in running.ToArray()) Engine.Stop(c); }
-        public static void print(object message) => Debug.Log(message);
     }
 
-    public class YieldInstruction { }
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
-    public sealed class Coroutine : YieldInstruction
+    public sealed class Coroutine
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
@@ -290,7 +229,6 @@ namespace UnityEngine
         internal Transform() { }
 
         public Transform parent { get => parentT; set => SetParent(value, true); }
-        public void SetParent(Transform p) => SetParent(p, true);
         public void SetParent(Transform p, bool worldPositionStays)
         {
             if (ReferenceEquals(p, parentT)) return;
@@ -311,39 +249,10 @@ namespace UnityEngine
         }
         static float Div(float a, float b) => b != 0f ? a / b : 0f;
 
-        public Transform root { get { var t = this; while (t.parentT != null) t = t.parentT; return t; } }
-        public int childCount => children.Count;
-        public Transform GetChild(int index)
-        {
-            if (index < 0 || index >= children.Count) throw new UnityException("Transform child out of bounds");
-            return children[index];
-        }
-        /// <summary>A direct child by name; "a/b" walks down.</summary>
-        public Transform Find(string n)
-        {
-            Transform cur = this;
-            foreach (var part in n.Split('/'))
-            {
-                Transform next = null;
-                foreach (var c in cur.children) if (c.name == part) { next = c; break; }
-                if (next == null) return null;
-                cur = next;
-            }
-            return cur;
-        }
         public void SetAsLastSibling() { if (parentT == null) return; parentT.children.Remove(this); parentT.children.Add(this); }
-        public void SetAsFirstSibling() { if (parentT == null) return; parentT.children.Remove(this); parentT.children.Insert(0, this); }
-        public int GetSiblingIndex() => parentT == null ? 0 : parentT.children.IndexOf(this);
-        public void SetSiblingIndex(int i)
-        {
-            if (parentT == null) return;
-            parentT.children.Remove(this);
-            parentT.children.Insert(Mathf.Clamp(i, 0, parentT.children.Count), this);
-        }
         public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
 
         public Vector3 localPosition { get => lp; set => lp = value; }
-        public Quaternion localRotation { get => lr; set => lr = value; }
         public Vector3 localScale { get => ls; set => ls = value; }
         public Vector3 localEulerAngles { get => lr.eulerAngles; set => lr = Quaternion.Euler(value); }
 
@@ -363,34 +272,21 @@ namespace UnityEngine
             get => parentT == null ? lr : parentT.rotation * lr;
             set => lr = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value;
         }
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 lossyScale => parentT == null ? ls : Vector3.Scale(parentT.lossyScale, ls);
-        public Vector3 forward => rotation * Vector3.forward;
         public Vector3 up => rotation * Vector3.up;
-        public Vector3 right => rotation * Vector3.right;
 
-        public void Translate(Vector3 translation, Space relativeTo = Space.Self) =>
-            position += relativeTo == Space.Self ? rotation * translation : translation;
-        public void Translate(float x, float y, float z, Space relativeTo = Space.Self) => Translate(new Vector3(x, y, z), relativeTo);
-        public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
-        {
-            if (relativeTo == Space.Self) lr = lr * Quaternion.Euler(eulers);
-            else rotation = Quaternion.Euler(eulers) * rotation;
-        }
-        public void Rotate(float x, float y, float z, Space relativeTo = Space.Self) => Rotate(new Vector3(x, y, z), relativeTo);
-        public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
+        /// <summary>Relative to the object's own axes (Unity's default, Space.Self).</summary>
+        public void Translate(Vector3 translation) => position += rotation * translation;
+        /// <summary>About the object's own axes (Unity's default, Space.Self).</summary>
+        public void Rotate(Vector3 eulers) => lr = lr * Quaternion.Euler(eulers);
     }
 
     public sealed class RectTransform : Transform
     {
         internal RectTransform() { }
         public Vector2 sizeDelta { get; set; } = new Vector2(100, 100);
-        /// <summary>Here simply the local position's x and y.</summary>
-        public Vector2 anchoredPosition { get => lp; set => lp = new Vector3(value.x, value.y, lp.z); }
         internal override void CopyFrom(Component src, Func<Object, Object> map) { sizeDelta = ((RectTransform)src).sizeDelta; }
     }
-
-    public class UnityException : Exception { public UnityException(string message) : base(message) { } }
 
     // Instantiate: a deep copy of a GameObject's hierarchy, references inside it pointed at the copy.
     static class Cloner
@@ -399,11 +295,7 @@ namespace UnityEngine
         {
             if (ReferenceEquals(original, null) || original.destroyed) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject src = original as GameObject ?? (original as Component)?.gameObject;
-            if (src == null)
-            {
-                if (original is Material m) return new Material(m) { name = m.name + "(Clone)" };
-                throw new NotSupportedException("The stand-in can only instantiate GameObjects, components and materials.");
-            }
+            if (src == null) throw new NotSupportedException("The stand-in can only instantiate GameObjects and components.");
             var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             var pairs = new List<(Component from, Component to)>();
             GameObject copy = Tree(src, map, pairs);
@@ -424,7 +316,7 @@ namespace UnityEngine
 
         static GameObject Tree(GameObject src, Dictionary<Object, Object> map, List<(Component, Component)> pairs)
         {
-            var g = new GameObject(src.name, src.tr is RectTransform) { tag = src.tag, layer = src.layer, selfActive = src.selfActive };
+            var g = new GameObject(src.name, src.tr is RectTransform) { tag = src.tag, selfActive = src.selfActive };
             map[src] = g; map[src.tr] = g.tr;
             g.tr.lp = src.tr.lp; g.tr.lr = src.tr.lr; g.tr.ls = src.tr.ls;
             pairs.Add((src.tr, g.tr));

@@ -37,10 +37,7 @@ namespace UnityEngine
         public static void Frame(float dt)
         {
             Time.frameCount++;
-            Time.unscaledDeltaTime = dt;
             Time.deltaTime = dt * Time.timeScale;
-            Time.time += Time.deltaTime;
-            Time.unscaledTime += dt;
             SceneManager.LoadPending();
 
             var snap = behaviours.ToArray();
@@ -241,36 +238,29 @@ namespace UnityEngine
     {
         static float scale = 1f;
         public static float deltaTime { get; internal set; }
-        public static float unscaledDeltaTime { get; internal set; }
-        public static float time { get; internal set; }
-        public static float unscaledTime { get; internal set; }
         public static int frameCount { get; internal set; }
         public static float timeScale
         {
             get => scale;
             set { if (value < 0f) throw new ArgumentException("Time.timeScale can't be negative."); scale = value; }
         }
-        internal static void Clear() { scale = 1f; deltaTime = unscaledDeltaTime = time = unscaledTime = 0f; frameCount = 0; }
+        internal static void Clear() { scale = 1f; deltaTime = 0f; frameCount = 0; }
     }
 
     public static class Screen
     {
         public static int width => 1280;
-        public static int height => 720;
     }
 
     public static class Input
     {
         static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
-        static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 
-        public static bool GetKey(KeyCode key) => held.Contains(key);
         /// <summary>True during the first frame after the host pressed the key.</summary>
         public static bool GetKeyDown(KeyCode key) => down.Contains(key);
         public static bool GetKeyUp(KeyCode key) => up.Contains(key);
-        /// <summary>The value the host set; 0 for any other name.</summary>
-        public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out var v) ? v : 0f;
-        public static float GetAxisRaw(string axisName) => GetAxis(axisName);
+        /// <summary>No axes here: 0 for any name.</summary>
+        public static float GetAxis(string axisName) => 0f;
         /// <summary>The device tilt; the host sets it.</summary>
         public static Vector3 acceleration { get; set; }
 
@@ -280,25 +270,23 @@ namespace UnityEngine
             if (isDown) { if (held.Add(key)) down.Add(key); }
             else if (held.Remove(key)) up.Add(key);
         }
-        public static void SetAxis(string axisName, float value) => axes[axisName] = value;
 
         internal static void EndFrame() { down.Clear(); up.Clear(); }
-        internal static void Clear() { held.Clear(); down.Clear(); up.Clear(); axes.Clear(); acceleration = Vector3.zero; }
+        internal static void Clear() { held.Clear(); down.Clear(); up.Clear(); acceleration = Vector3.zero; }
     }
 
     public static class Debug
     {
         public static void Log(object message) => Console.Out.WriteLine(message?.ToString() ?? "Null");
-        public static void LogWarning(object message) => Console.Out.WriteLine("Warning: " + (message?.ToString() ?? "Null"));
+        internal static void LogWarning(object message) => Console.Out.WriteLine("Warning: " + (message?.ToString() ?? "Null"));
         public static void LogError(object message) => Console.Out.WriteLine("Error: " + (message?.ToString() ?? "Null"));
-        public static void LogException(Exception exception) => Console.Out.WriteLine("Error: " + exception);
+        internal static void LogException(Exception exception) => Console.Out.WriteLine("Error: " + exception);
     }
 
     public static class Application
     {
         /// <summary>Set by Quit(); the host reads it.</summary>
         public static bool quitRequested;
-        public static bool isPlaying => true;
         public static void Quit() { Console.Out.WriteLine("Application.Quit()"); quitRequested = true; }
         public static void OpenURL(string url) => Console.Out.WriteLine("Application.OpenURL(" + url + ")");
     }
@@ -307,7 +295,6 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
         public static Object Load(string path) => assets.TryGetValue(path, out var o) && o ? o : null;
-        public static T Load<T>(string path) where T : Object => Load(path) as T;
         /// <summary>Host side: registers an asset under a path. A GameObject becomes a prefab asset (Engine.MakePrefab).</summary>
         public static void Add(string path, Object asset)
         {

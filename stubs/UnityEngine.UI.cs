@@ -70,10 +70,8 @@ namespace UnityEngine.UI
     {
         public class OptionData
         {
-            public OptionData() { }
             public OptionData(string text) { this.text = text; }
             public string text { get; set; }
-            public Sprite image { get; set; }
         }
         public class DropdownEvent : UnityEvent<int> { public DropdownEvent() { } }
 
@@ -82,21 +80,18 @@ namespace UnityEngine.UI
         public DropdownEvent onValueChanged { get; set; } = new DropdownEvent();
         /// <summary>As Unity's: setting it changes nothing when equal or when there are no options; else clamps and fires onValueChanged.</summary>
         public int value { get => v; set => Set(value, true); }
-        public void SetValueWithoutNotify(int input) => Set(input, false);
         void Set(int input, bool notify)
         {
             if (input == v || options.Count == 0) return;
             v = Mathf.Clamp(input, 0, options.Count - 1);
             if (notify) onValueChanged.Invoke(v);
         }
-        public void AddOptions(List<string> texts) { foreach (var s in texts) options.Add(new OptionData(s)); }
-        public void ClearOptions() { options.Clear(); v = 0; }
         internal override void CopyFrom(Component src, Func<Object, Object> map)
         {
             base.CopyFrom(src, map);
             var s = (Dropdown)src; v = s.v;
             options = new List<OptionData>();
-            foreach (var o in s.options) options.Add(new OptionData(o.text) { image = o.image });
+            foreach (var o in s.options) options.Add(new OptionData(o.text));
         }
     }
 }

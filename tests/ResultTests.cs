@@ -98,6 +98,7 @@ public class ResultTests
         Assert.Contains("OverViewPanel: txtCurrentLevel \"2\"", screen);
         Assert.True(Play.Player.Coins > 5000 + 600);
         Assert.True(Play.Player.CurLevel > 1);
+        Assert.Equal(Play.Player.CurrentExp / Play.Player.needExp, play.Host.Find("imgLevel").transform.localScale.x, 2);
         play.Do("click btnClose");
         Assert.DoesNotContain("imgRate", play.Screen);
         Assert.Contains("Application.OpenURL", play.Do("click btnRate", "click btnShare", "click btnRank", "click btnLevel", "click btnGame1", "click btnFree"));
