@@ -66,6 +66,7 @@ public class ResultTests
         Assert.Contains("OverViewPanel: txtTitle \"FAILED\"", over);
         Assert.Contains("OverViewPanel: imgOver", over);
         Assert.DoesNotContain("imgCrashed", over);
+        Assert.Contains("GameInfoViewPanel: txtTime \"95\"", Race.Mode("TIMETRIAL", "wait 5").Screen);
         var free = Race.Mode("FREERIDE", "wait 100");
         Assert.False(GameMgr.Instance.over);
         Assert.DoesNotContain("txtTime", free.Screen);
