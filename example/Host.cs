@@ -13,6 +13,7 @@ using UnityEngine.UI;
 public class Host
 {
     public const float Frame = 1f / 30;
+    static readonly FieldInfo viewObject = typeof(ViewMono).GetField("ViewObject", BindingFlags.NonPublic | BindingFlags.Instance);
     readonly TextWriter output;
     List<string> shown = new List<string>();
 
@@ -149,7 +150,6 @@ public class Host
     public List<string> Lines(bool positions = true)
     {
         var lines = new List<string>();
-        var viewObject = typeof(ViewMono).GetField("ViewObject", BindingFlags.NonPublic | BindingFlags.Instance);
         foreach (var view in Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<ViewMono>()))
         {
             var panel = (GameObject)viewObject.GetValue(view);

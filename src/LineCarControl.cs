@@ -60,7 +60,7 @@ public class LineCarControl : MonoBehaviour
         {
             GameMgr.Instance.GameOver(false, false);
         }
-        if (col.tag == "AddTime" && col.gameObject.activeSelf)
+        if (col.tag == "AddTime")
         {
             GamePlay.Instance.countDown.time += 10;
             col.gameObject.SetActive(false);

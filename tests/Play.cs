@@ -52,6 +52,4 @@ public static class Race
         play.Do(commands);
         return play;
     }
-
-    public static GameMgr Mgr => GameMgr.Instance;
 }
