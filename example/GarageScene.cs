@@ -139,12 +139,12 @@ static class GarageScene
         view.TypeName0 = "ONE WAY"; view.TypeName1 = "TWO WAY";
         view.imgX = 0; view.imgx = -2000; view.imgY = 0; view.imgy = -1000;
         view.load = Ui.Node(view.transform, "Loading", false);
-        Ui.Text(view.load.transform, "txtLoading", "LOADING...");
         view.carContatiner = Ui.Node(view.transform, "CarContainer");
 
         foreach (var b in new[] { "btnBack", "btnGetFree", "btnRank", "btnLevel", "btnNext", "btnPlay" }) Ui.Button(p, b);
-        foreach (var t in new[] { "txtPlayerCoin", "txtPlayerTickets", "txtCurrentCarName", "txtLevel", "txtScene", "txtWeather", "txtType" }) Ui.Text(p, t);
-        foreach (var i in new[] { "imgLevel", "imgScene", "imgWeather", "imgType" }) Ui.Image(p, i);
+        foreach (var t in new[] { "txtPlayerCoin", "txtPlayerTickets", "txtCurrentCarName", "txtLevel" }) Ui.Text(p, t);
+        Ui.Image(p, "imgLevel");
+        foreach (var i in new[] { "Scene", "Weather", "Type" }) Ui.Text(Ui.Image(p, "img" + i).transform, "txt" + i);
 
         var mode = Ui.Image(p, "imgSelectModePanel").transform;
         foreach (var b in new[] { "btnCAREER", "btnENDLESS", "btnTIMETRIAL", "btnFREERIDE", "btnOneWay", "btnTwoWay" }) Ui.Button(mode, b);
@@ -176,7 +176,7 @@ static class GarageScene
         var inertia = maps.gameObject.AddComponent<InputMapTran>();
         inertia.speed = 1; inertia.imgX = view.imgX; inertia.imgx = view.imgx; inertia.imgY = view.imgY; inertia.imgy = view.imgy;
 
-        var info = Ui.Image(p, "imgMapInfo", false).transform;
+        var info = Ui.Image(maps.transform, "imgMapInfo", false).transform;
         Ui.Text(info, "txtMapID"); Ui.Text(info, "txtAward");
         var prop = Ui.Image(info, "imgGameTypeProp", false).transform;
         Ui.Text(prop, "txtYellowNum"); Ui.Text(prop, "txtGreenNum"); Ui.Text(prop, "txtBuleNum");

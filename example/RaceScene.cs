@@ -68,16 +68,8 @@ static class RaceScene
     {
         var go = new GameObject("SpawnParent");
         go.SetActive(false);
-        bool twoWay = MapManager.Instance.currentMap.gameWay == Map.GameWay.Two;
         for (int i = 0; i < Lanes.Length; i++)
-        {
-            var spawn = Ui.Thing(go.transform, "SpawnCar" + i, new Vector3(Lanes[i], 0, 200)).AddComponent<SpawnCar>();
-            if (twoWay && i < 2)
-            {
-                spawn.way = Way.Reverse;
-                spawn.transform.localEulerAngles = new Vector3(0, 180, 0);
-            }
-        }
+            Ui.Thing(go.transform, "SpawnCar" + i, new Vector3(Lanes[i], 0, 200)).AddComponent<SpawnCar>();
         Ui.Thing(go.transform, "SpawnProp0", new Vector3(Lanes[1], 0, 150), null, false).AddComponent<SpawnProp>();
         Ui.Thing(go.transform, "SpawnProp1", new Vector3(Lanes[2], 0, 150), null, false).AddComponent<SpawnProp>();
         Ui.Thing(go.transform, "HideTrigger", new Vector3(0, 0, -30)).AddComponent<TriggerHideCar>();

@@ -36,6 +36,7 @@ public class LineCarControl : MonoBehaviour
         if (GameMgr.Instance.useFull && full > 0)
         {
             full = Mathf.Max(0, full - dt);
+            flame.SetActive(full > 0);
             speed = Mathf.MoveTowards(speed, car.MaxSpeed * 1.3f, car.Acc * 8 * dt);
         }
         else if (brake > 0)

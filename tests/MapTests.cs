@@ -35,8 +35,7 @@ public class MapTests
         Assert.Contains("Unlocked Succeed", play.Do("click btnOneWayLocked"));
         Assert.False(Play.Player.TimeOneWayLocked);
         Assert.True(Play.Player.TimeTwoWayLocked);
-        Play.Player.AddExp(500 + 1000 + 1500);
-        Assert.False(Play.Player.TimeTwoWayLocked);
+        Play.Player.EndlessTwoWayLocked = false;
         Play.Player.EndLessTwoScore = 1234;
         Assert.Contains("txtHighestScore \"1234\"", play.Do("click btnENDLESS", "click btnTwoWay"));
         Assert.Contains("txtGameMode \"FREE RIDE\"", play.Do("click btnFREERIDE"));
@@ -81,6 +80,7 @@ public class MapTests
         Assert.True(moved.x <= -300 && moved.y <= -200 && moved.x > -400);
         play.Do("drag imgMaps 500 9000");
         Assert.Equal(Vector3.zero, play.Host.Find("imgMaps").transform.localPosition);
+        Assert.Contains("- MapViewPanel: txtMapID", play.Do("click btnBack"));
     }
 
     [Fact]

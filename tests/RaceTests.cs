@@ -59,6 +59,7 @@ public class RaceTests
         Assert.Equal(195, GameMgr.Instance.currentSpeed, 1);
         play.Do("wait 3");
         Assert.Equal(0, Car.full);
+        Assert.False(Car.flame.activeSelf);
         play.Do("up btnFull", "wait 2");
         Assert.Equal(150, GameMgr.Instance.currentSpeed, 1);
     }
@@ -83,6 +84,7 @@ public class RaceTests
         var play = Race.Career(0, "wait 20");
         var active = PoolW.Instance.caraiActive;
         Assert.Equal(MapManager.Instance.mapList[0].aiNum, active.Count);
+        Assert.DoesNotContain(active, c => c.GetComponent<CarAI>().way == Way.Reverse);
         var first = active[0];
         play.Do("touch HideTrigger " + first.name);
         Assert.False(first.activeSelf);
@@ -94,6 +96,8 @@ public class RaceTests
         play.Do("touch Car0 RoadTrigger0");
         Assert.Equal(400, play.Host.Find("Road0").transform.localPosition.z);
         Assert.DoesNotContain("Prop: Prop", Race.Career(1, "wait 20").Screen);
+        Race.Career(3, "wait 20");
+        Assert.Contains(PoolW.Instance.caraiActive, c => c.GetComponent<CarAI>().way == Way.Reverse && c.transform.position.x < 0);
         Assert.DoesNotContain("AddTime", Race.Mode("FREERIDE", "wait 20").Screen);
     }
 

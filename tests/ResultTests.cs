@@ -20,6 +20,9 @@ public class ResultTests
         Assert.True(play.Host.Find("TriggerScore").GetComponent<AudioSource>().isPlaying);
         PoolW.Instance.caraiActive[1].transform.position = new Vector3(6, 0, 0);
         Assert.Contains("txtPassScoreRight", play.Do("leave TriggerScore " + PoolW.Instance.caraiActive[1].name));
+        play.Do("leave TriggerScore " + AI, "leave TriggerScore " + AI);
+        Assert.False(GameMgr.Instance.over);
+        Assert.Contains("OverViewPanel: txtTitle \"COMPLETE\"", play.Do("leave TriggerScore " + AI));
     }
 
     [Fact]
@@ -35,19 +38,6 @@ public class ResultTests
         Assert.Equal(1, GameMgr.Instance.yellow);
         Assert.DoesNotContain("OverViewPanel", play.Do("touch Car0 Prop1"));
         Assert.Contains("OverViewPanel: txtTitle \"COMPLETE\"", play.Do("touch Car0 Prop2"));
-    }
-
-    [Fact]
-    public void DistanceAndOvertakeMapsAreWonByTheirGoal()
-    {
-        var play = Race.Career(1, "down btnThrottleG", "wait 20");
-        Assert.Contains("GameInfoViewPanel: imgDis fill 0.6", play.Screen);
-        Assert.Contains("OverViewPanel: txtTitle \"COMPLETE\"", play.Do("wait 15"));
-        Assert.True(GameMgr.Instance.dis >= 1100);
-        var miss = Race.Career(2, "down btnThrottleG", "wait 4");
-        for (int i = 0; i < 4; i++) miss.Do("leave TriggerScore " + AI);
-        Assert.False(GameMgr.Instance.over);
-        Assert.Contains("OverViewPanel: txtTitle \"COMPLETE\"", miss.Do("leave TriggerScore " + AI));
     }
 
     [Fact]
@@ -88,7 +78,10 @@ public class ResultTests
     [Fact]
     public void ResultsPayTheRaceUnlockTheNextMapAndLeadOn()
     {
-        var play = Race.Career(1, "down btnThrottleG", "wait 35");
+        var play = Race.Career(1, "down btnThrottleG", "wait 20");
+        Assert.Contains("GameInfoViewPanel: imgDis fill 0.6", play.Screen);
+        Assert.Contains("OverViewPanel: txtTitle \"COMPLETE\"", play.Do("wait 15"));
+        Assert.True(GameMgr.Instance.dis >= 1100);
         var screen = play.Screen;
         Assert.Contains("OverViewPanel: txtAwardc \"600\"", screen);
         Assert.Contains("OverViewPanel: imgRate", screen);
@@ -99,6 +92,7 @@ public class ResultTests
         Assert.Contains("OverViewPanel: txtCurrentLevel \"2\"", screen);
         Assert.True(Play.Player.Coins > 5000 + 600);
         Assert.True(Play.Player.CurLevel > 1);
+        Assert.False(Play.Player.TimeOneWayLocked);
         Assert.Equal(Play.Player.CurrentExp / Play.Player.needExp, play.Host.Find("imgLevel").transform.localScale.x, 2);
         play.Do("click btnClose");
         Assert.DoesNotContain("imgRate", play.Screen);

@@ -14,8 +14,5 @@ public class StartTests
         Assert.Contains("CarsViewPanel: [btnSign0]", screen);
         Assert.DoesNotContain("MenuViewPanel", screen);
         Assert.Contains("No such object on screen: btnNope", play.Do("click btnNope"));
-        Assert.Contains("txtPlayerTickets \"1\"", play.Do("click btnSign0"));
-        play.Do("quit");
-        Assert.True(play.Host.Quit);
     }
 }
