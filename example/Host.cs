@@ -122,7 +122,6 @@ public class Host
         if (cmd == "drag")
         {
             data = new PointerEventData { position = new Vector2(float.Parse(a[2]), float.Parse(a[3])) };
-            data.delta = data.position;
             foreach (var h in go.GetComponents<IDragHandler>()) h.OnDrag(data);
         }
         if (cmd == "click" || cmd == "up")

@@ -50,7 +50,6 @@ static class RaceScene
         gamePlay.countDown = play.AddComponent<CountDown>();
         gamePlay.carPos = Ui.Thing(null, "CarPos", new Vector3(Lanes[2], 0, 0), null, false).transform;
         var camera = Ui.Thing(null, "Main Camera", Vector3.zero, null, false);
-        camera.AddComponent<Camera>();
         gamePlay.cameraTran = camera.transform;
         gamePlay.mirrors = new[] { Ui.Thing(camera.transform, "Mirror", Vector3.zero, null, false) };
         gamePlay.spawnParent = Spawners(out gamePlay.spawnTime);

@@ -29,7 +29,6 @@ namespace UnityEngine
         public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
         public bool mute { get; set; }
-        public bool playOnAwake { get; set; } = true;
         public bool isPlaying { get; private set; }
 
         /// <summary>No sound: isPlaying stays true until Stop (a disabled source can't play, as in Unity).</summary>
@@ -40,13 +39,14 @@ namespace UnityEngine
         }
         public void Stop() { isPlaying = false; }
 
-        internal override void EngineEnabled() { if (playOnAwake && clip != null) { isPlaying = true; } }
+        /// <summary>A source with a clip plays when it is enabled (Unity's play on awake).</summary>
+        internal override void EngineEnabled() { if (clip != null) isPlaying = true; }
         internal override void EngineDisabled() => isPlaying = false;
         internal override void CopyFrom(Component src, Func<Object, Object> map)
         {
             base.CopyFrom(src, map);
             var s = (AudioSource)src;
-            clip = s.clip; volume = s.volume; pitch = s.pitch; loop = s.loop; mute = s.mute; playOnAwake = s.playOnAwake;
+            clip = s.clip; volume = s.volume; pitch = s.pitch; loop = s.loop; mute = s.mute;
         }
     }
 
@@ -62,15 +62,9 @@ namespace UnityEngine
         }
     }
 
-    public class Collider : Component
-    {
-        public bool isTrigger { get; set; }
-        internal override void CopyFrom(Component src, Func<Object, Object> map) { var s = (Collider)src; isTrigger = s.isTrigger; }
-    }
+    public class Collider : Component { }
 
     public class BoxCollider : Collider { }
-
-    public class Camera : Behaviour { }
 
     public class ParticleSystem : Component
     {
@@ -88,8 +82,6 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        Return = 13, Escape = 27, Space = 32,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276,
+        Escape = 27, R = 114, S = 115, W = 119,
     }
 }

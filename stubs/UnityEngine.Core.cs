@@ -42,7 +42,6 @@ namespace UnityEngine
         {
             GameObject g = target as GameObject ?? (target as Component)?.gameObject;
             if (!Alive(g)) return;
-            if (g.transform.parent != null) { Debug.LogWarning("DontDestroyOnLoad only works for root GameObjects or components on root GameObjects."); return; }
             g.kept = true;
         }
     }
@@ -90,15 +89,8 @@ namespace UnityEngine
         internal GameObject Root { get { var t = tr; while (t.parentT != null) t = t.parentT; return t.go; } }
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
-        public Component AddComponent(Type type)
+        internal Component AddComponent(Type type)
         {
-            if (typeof(Transform).IsAssignableFrom(type))
-            {
-                if (type == typeof(RectTransform)) SwapToRect();
-                return tr;
-            }
-            if ((typeof(UI.Graphic).IsAssignableFrom(type) || typeof(UI.Selectable).IsAssignableFrom(type)) && !(tr is RectTransform))
-                SwapToRect();
             var c = AddRaw(type);
             if (c is Behaviour b) Engine.Refresh(b);
             return c;
@@ -111,33 +103,17 @@ namespace UnityEngine
             if (c is MonoBehaviour mb) Engine.behaviours.Add(mb);
             return c;
         }
-        // Unity's UI components require a RectTransform: the plain Transform is replaced, keeping its place.
-        internal void SwapToRect()
-        {
-            if (tr is RectTransform) return;
-            var old = tr;
-            var rt = new RectTransform { go = this, parentT = old.parentT, lp = old.lp, lr = old.lr, ls = old.ls };
-            rt.children.AddRange(old.children);
-            foreach (var ch in rt.children) ch.parentT = rt;
-            if (old.parentT != null) old.parentT.children[old.parentT.children.IndexOf(old)] = rt;
-            comps[0] = rt;
-            tr = rt;
-            old.children.Clear();
-            old.destroyed = true;
-        }
-
         public T GetComponent<T>() { foreach (var c in comps) if (c is T t) return t; return default; }
         public T[] GetComponents<T>() { var l = new List<T>(); foreach (var c in comps) if (c is T t) l.Add(t); return l.ToArray(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
-            var l = new List<T>(); Collect(this, includeInactive, l, false); return l.ToArray();
+            var l = new List<T>(); Collect(this, includeInactive, l); return l.ToArray();
         }
-        static bool Collect<T>(GameObject g, bool inactive, List<T> into, bool firstOnly)
+        static void Collect<T>(GameObject g, bool inactive, List<T> into)
         {
-            if (!inactive && !g.activeInHierarchy) return false;
-            foreach (var c in g.comps) if (c is T t) { into.Add(t); if (firstOnly) return true; }
-            foreach (var ch in g.tr.children) if (Collect(ch.go, inactive, into, firstOnly)) return true;
-            return false;
+            if (!inactive && !g.activeInHierarchy) return;
+            foreach (var c in g.comps) if (c is T t) into.Add(t);
+            foreach (var ch in g.tr.children) Collect(ch.go, inactive, into);
         }
 
         /// <summary>Calls the named method (any access) on every MonoBehaviour here, with the value if it takes one. Inactive objects get nothing.</summary>
@@ -169,7 +145,7 @@ namespace UnityEngine
         internal override Object NameHolder => go;
         public GameObject gameObject => go;
         public Transform transform => go.tr;
-        public string tag { get => go.tag; set => go.tag = value; }
+        public string tag => go.tag;
 
         public T GetComponent<T>() => go.GetComponent<T>();
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
@@ -187,7 +163,7 @@ namespace UnityEngine
             get => en;
             set { if (en == value) return; en = value; Engine.Refresh(this); }
         }
-        public bool isActiveAndEnabled => notified;
+        internal bool isActiveAndEnabled => notified;
         internal virtual void EngineEnabled() { }
         internal virtual void EngineDisabled() { }
         internal override void CopyFrom(Component src, Func<Object, Object> map) { en = ((Behaviour)src).en; }
@@ -197,10 +173,10 @@ namespace UnityEngine
     {
         internal readonly List<Coroutine> running = new List<Coroutine>();
 
-        public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine, null);
+        public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
         public void StopCoroutine(Coroutine routine) { if (routine != null && routine.owner == this) Engine.Stop(routine); }
-        /// <summary>Stops only coroutines started with StartCoroutine(string) of that name, as in Unity (the stand-in has no StartCoroutine(string), so none).</summary>
-        public void StopCoroutine(string methodName) { foreach (var c in running.ToArray()) if (c.methodName == methodName) Engine.Stop(c); }
+        /// <summary>Unity stops only coroutines started by name; a name never matches one started with an IEnumerator, so this stops nothing.</summary>
+        public void StopCoroutine(string methodName) { }
     }
 
     public sealed class WaitForSeconds
@@ -212,7 +188,6 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
-        internal string methodName;
         internal bool done;
         internal int lastFrame;
         internal float waitLeft;
@@ -232,8 +207,6 @@ namespace UnityEngine
         public void SetParent(Transform p, bool worldPositionStays)
         {
             if (ReferenceEquals(p, parentT)) return;
-            for (var t = p; t != null; t = t.parentT)
-                if (ReferenceEquals(t, this)) { Debug.LogError("Failed to set the parent of " + name + ": it would be its own ancestor."); return; }
             Vector3 pos = position, scale = lossyScale;
             Quaternion rot = rotation;
             parentT?.children.Remove(this);
@@ -272,7 +245,7 @@ namespace UnityEngine
             get => parentT == null ? lr : parentT.rotation * lr;
             set => lr = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value;
         }
-        public Vector3 lossyScale => parentT == null ? ls : Vector3.Scale(parentT.lossyScale, ls);
+        internal Vector3 lossyScale => parentT == null ? ls : Vector3.Scale(parentT.lossyScale, ls);
         public Vector3 up => rotation * Vector3.up;
 
         /// <summary>Relative to the object's own axes (Unity's default, Space.Self).</summary>
@@ -285,7 +258,6 @@ namespace UnityEngine
     {
         internal RectTransform() { }
         public Vector2 sizeDelta { get; set; } = new Vector2(100, 100);
-        internal override void CopyFrom(Component src, Func<Object, Object> map) { sizeDelta = ((RectTransform)src).sizeDelta; }
     }
 
     // Instantiate: a deep copy of a GameObject's hierarchy, references inside it pointed at the copy.
@@ -304,7 +276,7 @@ namespace UnityEngine
             foreach (var (from, to) in pairs)
             {
                 to.CopyFrom(from, Map);
-                if (to is MonoBehaviour) CopyFields(from, to, Map, 0);
+                if (to is MonoBehaviour) CopyFields(from, to, Map);
             }
             Transform ct = copy.tr;
             if (parent != null) { ct.parentT = parent; parent.children.Add(ct); }
@@ -334,46 +306,28 @@ namespace UnityEngine
             return g;
         }
 
-        // The fields Unity serializes: public or [SerializeField], not static/readonly/[NonSerialized]/delegates.
-        internal static void CopyFields(object from, object to, Func<Object, Object> map, int depth)
+        // The fields Unity serializes: public or [SerializeField], not static or readonly; the game's are values, Objects and arrays.
+        static void CopyFields(object from, object to, Func<Object, Object> map)
         {
             for (var t = from.GetType(); t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false))) continue;
-                    if (Value(f.FieldType, f.GetValue(from), map, depth, out object v)) f.SetValue(to, v);
+                    if (f.IsInitOnly || (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false))) continue;
+                    if (Value(f.FieldType, f.GetValue(from), map, out object v)) f.SetValue(to, v);
                 }
         }
 
-        static bool Value(Type t, object v, Func<Object, Object> map, int depth, out object result)
+        static bool Value(Type t, object v, Func<Object, Object> map, out object result)
         {
             result = v;
-            if (typeof(Delegate).IsAssignableFrom(t)) return false;
             if (t.IsValueType || t == typeof(string)) return true;
             if (typeof(Object).IsAssignableFrom(t)) { result = map((Object)v); return true; }
-            if (v == null) return Plain(t) || t.IsArray || IsList(t);
-            if (t.IsArray)
-            {
-                var e = t.GetElementType();
-                var src = (Array)v; var arr = Array.CreateInstance(e, src.Length);
-                for (int i = 0; i < src.Length; i++) { if (!Value(e, src.GetValue(i), map, depth, out var x)) return false; arr.SetValue(x, i); }
-                result = arr; return true;
-            }
-            if (IsList(t))
-            {
-                var e = t.GetGenericArguments()[0];
-                var list = (IList)Activator.CreateInstance(t);
-                foreach (var item in (IList)v) { if (!Value(e, item, map, depth, out var x)) return false; list.Add(x); }
-                result = list; return true;
-            }
-            if (!Plain(t)) return false;
-            if (t.Assembly == typeof(Object).Assembly || depth >= 7) return true; // stand-in classes (AnimationCurve...) by reference
-            var copy = Activator.CreateInstance(v.GetType(), true);                  // the game's [Serializable] classes: a copy, as Unity's
-            CopyFields(v, copy, map, depth + 1);
-            result = copy; return true;
+            if (!t.IsArray) return false;
+            if (v == null) return true;
+            var e = t.GetElementType();
+            var src = (Array)v; var arr = Array.CreateInstance(e, src.Length);
+            for (int i = 0; i < src.Length; i++) { if (!Value(e, src.GetValue(i), map, out var x)) return false; arr.SetValue(x, i); }
+            result = arr; return true;
         }
-        static bool IsList(Type t) => t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>);
-        static bool Plain(Type t) => t.IsClass && !t.IsAbstract && t.IsDefined(typeof(SerializableAttribute), false)
-                                     && t.Assembly != typeof(object).Assembly && !(t.Namespace ?? "").StartsWith("System");
     }
 }

@@ -1,5 +1,4 @@
 // Stand-in for Unity's event system types (UnityEngine.EventSystems): not Unity's code; only the members this game calls. The host plays the EventSystem: it calls the handlers itself.
-using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
 
@@ -10,7 +9,6 @@ namespace UnityEngine.EventSystems
     public class PointerEventData : BaseEventData
     {
         public Vector2 position { get; set; }
-        public Vector2 delta { get; set; }
     }
 
     public interface IPointerDownHandler { void OnPointerDown(PointerEventData eventData); }
@@ -25,16 +23,16 @@ namespace UnityEngine.EventSystems
 
     public enum EventTriggerType
     {
-        PointerDown = 2, PointerUp = 3, PointerClick = 4, Drag = 5
+        PointerDown, Drag
     }
 
     /// <summary>Forwards each pointer event to the entries registered for its type.</summary>
-    public class EventTrigger : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IPointerClickHandler, IDragHandler
+    public class EventTrigger : MonoBehaviour, IPointerDownHandler, IDragHandler
     {
         public class TriggerEvent : UnityEvent<BaseEventData> { }
         public class Entry
         {
-            public EventTriggerType eventID = EventTriggerType.PointerClick;
+            public EventTriggerType eventID;
             public TriggerEvent callback = new TriggerEvent();
         }
 
@@ -45,16 +43,6 @@ namespace UnityEngine.EventSystems
             foreach (var e in triggers.ToArray()) if (e.eventID == id) e.callback?.Invoke(data);
         }
         public virtual void OnPointerDown(PointerEventData eventData) => Execute(EventTriggerType.PointerDown, eventData);
-        public virtual void OnPointerUp(PointerEventData eventData) => Execute(EventTriggerType.PointerUp, eventData);
-        public virtual void OnPointerClick(PointerEventData eventData) => Execute(EventTriggerType.PointerClick, eventData);
         public virtual void OnDrag(PointerEventData eventData) => Execute(EventTriggerType.Drag, eventData);
-
-        // A copy keeps the entries' event types; listeners added at run time are not copied, as in Unity.
-        internal override void CopyFrom(Component src, Func<Object, Object> map)
-        {
-            base.CopyFrom(src, map);
-            triggers = new List<Entry>();
-            foreach (var e in ((EventTrigger)src).triggers) triggers.Add(new Entry { eventID = e.eventID });
-        }
     }
 }

@@ -22,21 +22,21 @@ namespace UnityEngine
 
         public static Vector3 zero => new Vector3(0, 0, 0);
         public static Vector3 one => new Vector3(1, 1, 1);
-        public static Vector3 up => new Vector3(0, 1, 0);
+        internal static Vector3 up => new Vector3(0, 1, 0);
         public static Vector3 left => new Vector3(-1, 0, 0);
-        public static Vector3 right => new Vector3(1, 0, 0);
+        internal static Vector3 right => new Vector3(1, 0, 0);
         public static Vector3 forward => new Vector3(0, 0, 1);
 
-        public float sqrMagnitude => x * x + y * y + z * z;
-        public float magnitude => (float)Math.Sqrt(sqrMagnitude);
-        public Vector3 normalized { get { float m = magnitude; return m > 1E-05f ? this / m : zero; } }
+        internal float sqrMagnitude => x * x + y * y + z * z;
+        internal float magnitude => (float)Math.Sqrt(sqrMagnitude);
+        internal Vector3 normalized { get { float m = magnitude; return m > 1E-05f ? this / m : zero; } }
 
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => LerpUnclamped(a, b, Mathf.Clamp01(t));
-        public static Vector3 LerpUnclamped(Vector3 a, Vector3 b, float t) => new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
+        internal static Vector3 LerpUnclamped(Vector3 a, Vector3 b, float t) => new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
         public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
-        public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
-        public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
-        public static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
+        internal static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
+        internal static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
+        internal static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
         public static float Angle(Vector3 from, Vector3 to)
         {
             float denom = (float)Math.Sqrt(from.sqrMagnitude * to.sqrMagnitude);
@@ -63,9 +63,9 @@ namespace UnityEngine
         public float x, y, z, w;
         public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 
-        public static Quaternion identity => new Quaternion(0, 0, 0, 1);
+        internal static Quaternion identity => new Quaternion(0, 0, 0, 1);
 
-        public static Quaternion AngleAxis(float angle, Vector3 axis)
+        internal static Quaternion AngleAxis(float angle, Vector3 axis)
         {
             Vector3 n = axis.normalized;
             double h = angle * Mathf.Deg2Rad * 0.5;
@@ -73,12 +73,12 @@ namespace UnityEngine
             return new Quaternion(n.x * s, n.y * s, n.z * s, (float)Math.Cos(h));
         }
         // Unity's order: z first, then x, then y (about the fixed axes).
-        public static Quaternion Euler(float x, float y, float z) =>
+        internal static Quaternion Euler(float x, float y, float z) =>
             AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
-        public static Quaternion Euler(Vector3 e) => Euler(e.x, e.y, e.z);
-        public static Quaternion Inverse(Quaternion q) { float n = q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w; return new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n); }
+        internal static Quaternion Euler(Vector3 e) => Euler(e.x, e.y, e.z);
+        internal static Quaternion Inverse(Quaternion q) { float n = q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w; return new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n); }
 
-        public Vector3 eulerAngles
+        internal Vector3 eulerAngles
         {
             get
             {
@@ -96,7 +96,6 @@ namespace UnityEngine
                 }
                 return new Vector3(Norm(ex * Mathf.Rad2Deg), Norm(ey * Mathf.Rad2Deg), Norm(ez * Mathf.Rad2Deg));
             }
-            set { this = Euler(value); }
         }
         static float Norm(float a) { a %= 360f; if (a < 0) a += 360f; return a >= 359.9999f ? 0f : a; }
 
@@ -116,9 +115,9 @@ namespace UnityEngine
 
     public static class Mathf
     {
-        public const float PI = (float)Math.PI;
-        public const float Deg2Rad = PI / 180f;
-        public const float Rad2Deg = 180f / PI;
+        internal const float PI = (float)Math.PI;
+        internal const float Deg2Rad = PI / 180f;
+        internal const float Rad2Deg = 180f / PI;
 
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
         public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
@@ -128,7 +127,7 @@ namespace UnityEngine
         public static int Min(int a, int b) => a < b ? a : b;
         public static float Max(float a, float b) => a > b ? a : b;
         public static int Max(int a, int b) => a > b ? a : b;
-        public static float Sign(float f) => f >= 0f ? 1f : -1f;
+        internal static float Sign(float f) => f >= 0f ? 1f : -1f;
         public static float Sin(float f) => (float)Math.Sin(f);
         public static int CeilToInt(float f) => (int)Math.Ceiling(f);
         public static float MoveTowards(float current, float target, float maxDelta) =>
@@ -144,7 +143,7 @@ namespace UnityEngine
         public static int Range(int min, int max) => max > min ? rng.Next(min, max) : min;
         /// <summary>Float in [min, max], both ends included.</summary>
         public static float Range(float min, float max) => min + (max - min) * value;
-        public static float value => (float)(rng.Next(0, 16777217) / 16777216.0);
+        internal static float value => (float)(rng.Next(0, 16777217) / 16777216.0);
     }
 
     public struct Color : IEquatable<Color>
@@ -166,15 +165,13 @@ namespace UnityEngine
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
     }
 
-    [Serializable]
     public struct Keyframe
     {
-        public float time, value, inTangent, outTangent;
-        public Keyframe(float time, float value) { this.time = time; this.value = value; inTangent = 0; outTangent = 0; }
+        public float time, value;
+        public Keyframe(float time, float value) { this.time = time; this.value = value; }
     }
 
-    /// <summary>Keys joined by cubic Hermite segments from their tangents, as Unity's are; constant outside the keys.</summary>
-    [Serializable]
+    /// <summary>Keys joined by cubic Hermite segments with flat tangents, as Unity's are for keys made from (time, value); constant outside the keys.</summary>
     public class AnimationCurve
     {
         Keyframe[] k;
@@ -190,9 +187,8 @@ namespace UnityEngine
             Keyframe a = k[i - 1], b = k[i];
             float dt = b.time - a.time;
             if (dt <= 0f) return b.value;
-            float s = (t - a.time) / dt, s2 = s * s, s3 = s2 * s;
-            return (2 * s3 - 3 * s2 + 1) * a.value + (s3 - 2 * s2 + s) * dt * a.outTangent
-                 + (-2 * s3 + 3 * s2) * b.value + (s3 - s2) * dt * b.inTangent;
+            float s = (t - a.time) / dt, h = s * s * (3 - 2 * s);
+            return a.value + (b.value - a.value) * h;
         }
     }
 }

@@ -33,7 +33,7 @@ namespace UnityEngine
             return root;
         }
 
-        /// <summary>One frame of dt seconds: scene load, Start, Update, LateUpdate, coroutines, deferred Destroys.</summary>
+        /// <summary>One frame of dt seconds: scene load, Start, Update, coroutines, deferred Destroys.</summary>
         public static void Frame(float dt)
         {
             Time.frameCount++;
@@ -46,10 +46,9 @@ namespace UnityEngine
                 {
                     b.started = true;
                     var m = Hooks(b).Start;
-                    if (m != null && Call(m, b, null) is IEnumerator routine && b.notified) StartCoroutine(b, routine, null);
+                    if (m != null) Call(m, b, null);
                 }
             foreach (var b in snap) if (b.notified && b.started && !b.destroyed) { var m = Hooks(b).Update; if (m != null) Call(m, b, null); }
-            foreach (var b in snap) if (b.notified && b.started && !b.destroyed) { var m = Hooks(b).LateUpdate; if (m != null) Call(m, b, null); }
 
             ticking = true;
             foreach (var c in coroutines.ToArray()) Tick(c);
@@ -112,18 +111,6 @@ namespace UnityEngine
                 foreach (var x in list) x.destroyed = true;
                 g.tr.parentT?.children.Remove(g.tr);
             }
-            else if (o is Transform) Debug.LogError("Destroying the transform component is not allowed. Destroy the GameObject instead.");
-            else if (o is Component comp)
-            {
-                if (comp is Behaviour b)
-                {
-                    if (b.notified) { b.notified = false; b.EngineDisabled(); Message(b, h => h.OnDisable); }
-                    if (b.awoken) Message(b, h => h.OnDestroy);
-                }
-                if (comp is MonoBehaviour mb) StopAll(mb);
-                comp.go.comps.Remove(comp);
-                comp.destroyed = true;
-            }
             else o.destroyed = true;
         }
 
@@ -151,7 +138,7 @@ namespace UnityEngine
         }
 
         // ---- lifecycle messages, found by name on the runtime type and its bases (any access) ----
-        internal sealed class HookSet { public MethodInfo Awake, OnEnable, OnDisable, Start, Update, LateUpdate, OnDestroy; }
+        internal sealed class HookSet { public MethodInfo Awake, OnEnable, OnDisable, Start, Update, OnDestroy; }
         static readonly Dictionary<Type, HookSet> hooks = new Dictionary<Type, HookSet>();
         static HookSet Hooks(Behaviour b)
         {
@@ -169,7 +156,7 @@ namespace UnityEngine
             h = !(b is MonoBehaviour) ? new HookSet() : new HookSet
             {
                 Awake = Find("Awake"), OnEnable = Find("OnEnable"), OnDisable = Find("OnDisable"), Start = Find("Start"),
-                Update = Find("Update"), LateUpdate = Find("LateUpdate"), OnDestroy = Find("OnDestroy")
+                Update = Find("Update"), OnDestroy = Find("OnDestroy")
             };
             hooks[type] = h;
             return h;
@@ -184,7 +171,7 @@ namespace UnityEngine
         }
 
         // ---- coroutines ----
-        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine == null) throw new ArgumentNullException(nameof(routine));
             if (!owner.gameObject.Live)
@@ -192,7 +179,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
                 return null;
             }
-            var c = new Coroutine { owner = owner, routine = routine, methodName = methodName };
+            var c = new Coroutine { owner = owner, routine = routine };
             owner.running.Add(c);
             coroutines.Add(c);
             Step(c);
@@ -210,9 +197,8 @@ namespace UnityEngine
             switch (c.routine.Current)
             {
                 case WaitForSeconds w: c.waitLeft = w.seconds; break;
-                case Coroutine k: c.child = k; k.waiter = c; break;
                 case IEnumerator e:
-                    if (c.owner.gameObject.Live) { c.child = StartCoroutine(c.owner, e, null); if (c.child != null) c.child.waiter = c; }
+                    if (c.owner.gameObject.Live) { c.child = StartCoroutine(c.owner, e); if (c.child != null) c.child.waiter = c; }
                     break;
             }
         }
@@ -238,7 +224,7 @@ namespace UnityEngine
     {
         static float scale = 1f;
         public static float deltaTime { get; internal set; }
-        public static int frameCount { get; internal set; }
+        internal static int frameCount { get; set; }
         public static float timeScale
         {
             get => scale;
@@ -295,12 +281,8 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
         public static Object Load(string path) => assets.TryGetValue(path, out var o) && o ? o : null;
-        /// <summary>Host side: registers an asset under a path. A GameObject becomes a prefab asset (Engine.MakePrefab).</summary>
-        public static void Add(string path, Object asset)
-        {
-            if (asset is GameObject g && !g.asset && g.transform.parent == null) Engine.MakePrefab(g);
-            assets[path] = asset;
-        }
+        /// <summary>Host side: registers an asset (a prefab made with Engine.MakePrefab, a clip) under a path.</summary>
+        public static void Add(string path, Object asset) => assets[path] = asset;
         internal static void Clear() => assets.Clear();
     }
 }

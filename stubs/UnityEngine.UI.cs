@@ -1,5 +1,4 @@
 // Stand-in for Unity's UI (UnityEngine.UI): not Unity's code; only the members this game calls. No drawing: state only.
-using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
@@ -10,7 +9,6 @@ namespace UnityEngine.UI
     {
         public virtual Color color { get; set; } = Color.white;
         public RectTransform rectTransform => transform as RectTransform;
-        internal override void CopyFrom(Component src, Func<Object, Object> map) { base.CopyFrom(src, map); color = ((Graphic)src).color; }
     }
 
     public class Text : Graphic
@@ -18,11 +16,6 @@ namespace UnityEngine.UI
         string t = "";
         public virtual string text { get => t; set => t = value ?? ""; }
         public int fontSize { get; set; } = 14;
-        internal override void CopyFrom(Component src, Func<Object, Object> map)
-        {
-            base.CopyFrom(src, map);
-            var s = (Text)src; t = s.t; fontSize = s.fontSize;
-        }
     }
 
     public class Image : Graphic
@@ -30,28 +23,13 @@ namespace UnityEngine.UI
         float fill = 1f;
         public Sprite sprite { get; set; }
         public float fillAmount { get => fill; set => fill = Mathf.Clamp01(value); }
-        internal override void CopyFrom(Component src, Func<Object, Object> map)
-        {
-            base.CopyFrom(src, map);
-            var s = (Image)src; sprite = s.sprite; fill = s.fill;
-        }
     }
 
-    public class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler
+    public class Selectable : UIBehaviour
     {
-        Graphic target;
         public bool interactable { get; set; } = true;
-        /// <summary>The graphic set, else the one on this GameObject.</summary>
-        public Graphic targetGraphic { get => target != null ? target : GetComponent<Graphic>(); set => target = value; }
-        public Image image { get => targetGraphic as Image; set => target = value; }
-        public virtual bool IsInteractable() => interactable;
-        public virtual void OnPointerDown(PointerEventData eventData) { }
-        public virtual void OnPointerUp(PointerEventData eventData) { }
-        internal override void CopyFrom(Component src, Func<Object, Object> map)
-        {
-            base.CopyFrom(src, map);
-            var s = (Selectable)src; interactable = s.interactable; target = (Graphic)map(s.target);
-        }
+        /// <summary>The Image on this GameObject (the scenes set no other target graphic).</summary>
+        public Image image => GetComponent<Image>();
     }
 
     public class Button : Selectable, IPointerClickHandler
@@ -61,7 +39,7 @@ namespace UnityEngine.UI
         /// <summary>Invokes onClick when the button is active, enabled and interactable.</summary>
         public virtual void OnPointerClick(PointerEventData eventData)
         {
-            if (!IsActive() || !IsInteractable()) return;
+            if (!IsActive() || !interactable) return;
             onClick.Invoke();
         }
     }
@@ -79,19 +57,15 @@ namespace UnityEngine.UI
         public List<OptionData> options { get; set; } = new List<OptionData>();
         public DropdownEvent onValueChanged { get; set; } = new DropdownEvent();
         /// <summary>As Unity's: setting it changes nothing when equal or when there are no options; else clamps and fires onValueChanged.</summary>
-        public int value { get => v; set => Set(value, true); }
-        void Set(int input, bool notify)
+        public int value
         {
-            if (input == v || options.Count == 0) return;
-            v = Mathf.Clamp(input, 0, options.Count - 1);
-            if (notify) onValueChanged.Invoke(v);
-        }
-        internal override void CopyFrom(Component src, Func<Object, Object> map)
-        {
-            base.CopyFrom(src, map);
-            var s = (Dropdown)src; v = s.v;
-            options = new List<OptionData>();
-            foreach (var o in s.options) options.Add(new OptionData(o.text));
+            get => v;
+            set
+            {
+                if (value == v || options.Count == 0) return;
+                v = Mathf.Clamp(value, 0, options.Count - 1);
+                onValueChanged.Invoke(v);
+            }
         }
     }
 }
