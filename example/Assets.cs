@@ -50,6 +50,7 @@ static class Assets
         control.flame.SetActive(false);
         control.lineCarAudio = car.AddComponent<LineCarAudio>();
         control.lineCarAudio.source = car.AddComponent<AudioSource>();
+        control.lineCarAudio.source.clip = new AudioClip { name = "Engine" };
         control.cameraParents = new Transform[4];
         for (int i = 0; i < 4; i++)
             control.cameraParents[i] = Ui.Thing(car.transform, "CameraPoint" + i, new Vector3(0, 2, -6 + i * 3), null, false).transform;

@@ -31,12 +31,18 @@ public class Host
         typeof(Single<GameMgr>).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         UnityEngine.Random.InitState(seed);
         Assets.Load();
-        SceneManager.AddScene(GameMgr.Instance.garageName, GarageScene.Build);
-        for (int i = 0; i < 4; i++) SceneManager.AddScene("Play" + i, RaceScene.Build);
+        Scene(GameMgr.Instance.garageName, GarageScene.Build);
+        for (int i = 0; i < 4; i++) Scene("Play" + i, RaceScene.Build);
         SceneManager.LoadScene(0);
         Engine.Frame(Frame);
         Engine.Frame(Frame);
         shown = Lines(false);
+    }
+
+    /// <summary>Registers a scene that says its name once it has loaded.</summary>
+    void Scene(string name, Action build)
+    {
+        SceneManager.AddScene(name, () => { build(); output.WriteLine("Scene: " + name); });
     }
 
     /// <summary>Runs one typed command and prints what changed on screen.</summary>
@@ -98,7 +104,10 @@ public class Host
                 var go = Find(a[1]);
                 if (go == null) return true;
                 Pointer(cmd, go, a);
-                break;
+                Engine.Frame(Frame);
+                var at = go.transform.localPosition;
+                if (cmd == "drag") output.WriteLine($"{a[1]} at x={at.x:0.#} y={at.y:0.#}");
+                return true;
             case "quit":
                 Application.Quit();
                 return true;
@@ -158,9 +167,19 @@ public class Host
         {
             var p = go.transform.position;
             var share = go.GetComponent<PlayShare>();
-            lines.Add($"{go.tag}: {go.name}" + (positions ? $" at x={p.x:0.#} z={p.z:0.#}" : "") + (share ? " paint " + share.bodyMaterial.GetColor("_DiffuseColor") : ""));
+            var car = go.GetComponent<LineCarControl>();
+            lines.Add($"{go.tag}: {go.name}" + (positions ? $" at x={p.x:0.#} z={p.z:0.#}" : "") + (share ? " paint " + share.bodyMaterial.GetColor("_DiffuseColor") : "") + (car ? Car(car) : ""));
         }
         return lines;
+    }
+
+    /// <summary>The car's lit parts, the camera point that holds the camera, and its engine sound.</summary>
+    static string Car(LineCarControl car)
+    {
+        var lit = new[] { car.carLight, car.rearLight, car.flame }.Where(part => part.activeSelf).Select(part => " " + part.name);
+        var camera = car.cameraParents.FirstOrDefault(point => point.Cast<Transform>().Any());
+        var engine = car.lineCarAudio.source;
+        return string.Concat(lit) + (camera ? " camera " + camera.name : "") + " engine " + (engine.mute ? "muted" : engine.isPlaying ? "plays" : "stopped");
     }
 
     static void Walk(Transform t, string panel, List<string> lines)
@@ -170,14 +189,16 @@ public class Host
         var text = go.GetComponent<Text>();
         var image = go.GetComponent<Image>();
         var drop = go.GetComponent<Dropdown>();
+        float z = go.transform.localEulerAngles.z;
+        int rot = (int)Math.Round(z > 180 ? z - 360 : z);
         if (button != null)
             lines.Add($"{panel}: [{go.name}]" + (button.interactable ? "" : " (greyed)") + (button.image != null && button.image.sprite != null ? " " + button.image.sprite.name : ""));
         else if (text != null && go.name.StartsWith("txt"))
             lines.Add($"{panel}: {go.name} \"{text.text}\"");
         else if (drop != null)
             lines.Add($"{panel}: {go.name} = {drop.options[drop.value].text}");
-        else if (image != null && (go.name.StartsWith("img") || char.IsDigit(go.name[0])))
-            lines.Add($"{panel}: {go.name}" + (image.sprite != null ? " " + image.sprite.name : "") + (image.fillAmount < 1 ? $" fill {image.fillAmount:0.00}" : ""));
+        else if (image != null && (go.name.StartsWith("img") || char.IsDigit(go.name[0]) || rot != 0))
+            lines.Add($"{panel}: {go.name}" + (image.sprite != null ? " " + image.sprite.name : "") + (image.fillAmount < 1 ? $" fill {image.fillAmount:0.00}" : "") + (rot != 0 ? $" rot {rot}" : ""));
         foreach (Transform child in t)
             if (child.gameObject.activeSelf) Walk(child, panel, lines);
     }
