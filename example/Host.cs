@@ -105,8 +105,11 @@ public class Host
                 if (go == null) return true;
                 Pointer(cmd, go, a);
                 Engine.Frame(Frame);
-                var at = go.transform.localPosition;
-                if (cmd == "drag") output.WriteLine($"{a[1]} at x={at.x:0.#} y={at.y:0.#}");
+                if (cmd == "drag")
+                {
+                    var at = go.transform.localPosition;
+                    output.WriteLine($"{a[1]} at x={at.x:0.#} y={at.y:0.#}");
+                }
                 return true;
             case "quit":
                 Application.Quit();
@@ -189,7 +192,7 @@ public class Host
         var text = go.GetComponent<Text>();
         var image = go.GetComponent<Image>();
         var drop = go.GetComponent<Dropdown>();
-        float z = go.transform.localEulerAngles.z;
+        float z = image != null ? go.transform.localEulerAngles.z : 0;
         int rot = (int)Math.Round(z > 180 ? z - 360 : z);
         if (button != null)
             lines.Add($"{panel}: [{go.name}]" + (button.interactable ? "" : " (greyed)") + (button.image != null && button.image.sprite != null ? " " + button.image.sprite.name : ""));

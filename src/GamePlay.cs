@@ -34,12 +34,15 @@ public class GamePlay : MonoBehaviour
         InputSystem.inputSystem.lineCarControl = lcc;
         spawnParent.play = go;
         //双向道路：左边两条车道对向行驶
-        foreach (SpawnCar spawn in spawnParent.GetComponentsInChildren<SpawnCar>())
+        if (map.gameWay == Map.GameWay.Two)
         {
-            if (map.gameWay == Map.GameWay.Two && spawn.transform.localPosition.x < 0)
+            foreach (SpawnCar spawn in spawnParent.GetComponentsInChildren<SpawnCar>())
             {
-                spawn.way = Way.Reverse;
-                spawn.transform.localEulerAngles = new Vector3(0, 180, 0);
+                if (spawn.transform.localPosition.x < 0)
+                {
+                    spawn.way = Way.Reverse;
+                    spawn.transform.localEulerAngles = new Vector3(0, 180, 0);
+                }
             }
         }
 
