@@ -515,7 +515,7 @@ public class CarsView : ViewMono
             }
             else
             {
-                h = 24;
+                h = (now - last).Hours == 0 ? 24 : 0;
             }
             if (now.Minute > last.Minute)
             {

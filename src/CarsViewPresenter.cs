@@ -339,7 +339,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView> 
     /// 点击了抓娃娃
     /// </summary>
     public void BonusStart() {
-        if (PlayerManager.Instance.GetTickets(1) && ViewComponent.bonus.IsOK) {
+        if (ViewComponent.bonus.IsOK && PlayerManager.Instance.GetTickets(1)) {
             Debug.Log(0);
             ViewComponent.bonus.StartBonusGame(); //进入抓娃娃游戏
             UpdateTickets();
@@ -437,7 +437,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView> 
         }
 
         if (time.Day > PlayerManager.Instance.player.Day) {
-            var time1 = 24 - time.Hour;
+            var time1 = 24 * (time.Day - PlayerManager.Instance.player.Day) - PlayerManager.Instance.player.Hour;
             var time2 = time.Hour;
             if (time1 + time2 > 24) {
                 return true;

@@ -51,8 +51,8 @@ public class GameViewPresenter : ViewPresenterMono<GameViewPresenter,GameView>
                     if (flag)
                     {
                         GameMgr.Instance.lineCarControl.carLight.SetActive(!GameMgr.Instance.lineCarControl.carLight.activeSelf);
+                        SoundManager.Instance.PlayAudio(MusicName.Car_Horn2);
                     }
-                    SoundManager.Instance.PlayAudio(MusicName.Car_Horn2);
                 }
                 break;
             case ViewEvent.CameraChange:
@@ -61,8 +61,8 @@ public class GameViewPresenter : ViewPresenterMono<GameViewPresenter,GameView>
                     if (flag)
                     {
                         GameMgr.Instance.SetCameraParent();
+                        SoundManager.Instance.PlayAudio(MusicName.click);
                     }
-                    SoundManager.Instance.PlayAudio(MusicName.click);
                 }
                 break;
         }

@@ -293,14 +293,14 @@ public class OverView : ViewMono
                 {
                     timer = 0;
                     num--;
-                    tempFrom = Vector3.zero;
+                    tempFrom = new Vector3(0, 1, 1);
                 }
             }
             else
             {
                 yield return 1f;
                 timer += Time.deltaTime;
-                levelImg.transform.localScale = Vector3.Lerp(Vector3.zero, Vector3.one, timer / t);
+                levelImg.transform.localScale = Vector3.Lerp(new Vector3(0, 1, 1), Vector3.one, timer / t);
                 if (levelImg.transform.localScale == Vector3.one)
                 {
                     timer = 0;

@@ -63,7 +63,7 @@ public class ViewMono:MonoBehaviour {
                 {
                     HandButton(tempButton.gameObject);
                 });
-                ButtonDict.Add(button.name, tempButton);
+                ButtonDict[button.name] = tempButton;
             }
         }
     }
@@ -90,7 +90,7 @@ public class ViewMono:MonoBehaviour {
                 {
                     Debug.LogError(" TextDict has key:" + text.name);
                 }
-                TextDict.Add(text.name, text);
+                TextDict[text.name] = text;
             }
         }
     }
@@ -107,7 +107,7 @@ public class ViewMono:MonoBehaviour {
                 {
                     Debug.LogError(" ImgDict has key");
                 }
-                ImgDict.Add(img.name, img);
+                ImgDict[img.name] = img;
             }
         }
     }

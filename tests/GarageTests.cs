@@ -105,6 +105,13 @@ public class GarageTests
         Assert.Equal(1, Play.Player.SignDay);
         Assert.Equal(System.DateTime.Now.Day, Play.Player.Day);
         Assert.DoesNotContain("imgSign", play.Screen);
+        void SignedAt(System.DateTime t) => (Play.Player.Year, Play.Player.Month, Play.Player.Day, Play.Player.Hour, Play.Player.Minute, Play.Player.Second) = (t.Year, t.Month, t.Day, t.Hour, t.Minute, t.Second);
+        var last = System.DateTime.Now.AddDays(-1).AddSeconds(30);
+        SignedAt(last);
+        CarsViewPresenter.Instance.ShowSign();
+        Assert.Contains("txtSign1 \"00:00:", play.Screen);
+        SignedAt(last.AddHours(-1));
+        Assert.True(CarsViewPresenter.Instance.CheckTime());
     }
 
     [Fact]
@@ -114,14 +121,15 @@ public class GarageTests
         Assert.DoesNotContain("Player:", play.Screen);
         play.Do("click btnBonusStart");
         Assert.DoesNotContain("(greyed)", play.Screen);
-        Play.Player.Tickets = 1;
+        Play.Player.Tickets = 2;
         play.Do("click btnBonusStart");
-        Assert.Equal(0, Play.Player.Tickets);
+        CarsViewPresenter.Instance.BonusStart();
+        Assert.Equal(1, Play.Player.Tickets);
         play.Do("wait 6");
         Assert.Contains("[btnBonusStart] (greyed)", play.Screen);
         var after = play.Do("wait 10");
         Assert.Contains("[btnBonusStart]", after);
-        Assert.True(Play.Player.Coins > 5000 || Play.Player.Tickets > 0);
+        Assert.True(Play.Player.Coins > 5000 || Play.Player.Tickets > 1);
         Assert.Contains("Player:", play.Do("click btnBonusBack"));
     }
 
