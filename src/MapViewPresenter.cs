@@ -3,10 +3,6 @@ using UnityEngine.SceneManagement;
 
 public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
 {
-    public MapViewPresenter()
-    {
-    }
-    
     public override void ShowPanel()
     {
         base.ShowPanel();

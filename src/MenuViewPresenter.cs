@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class MenuViewPresenter : ViewPresenterMono<MenuViewPresenter, MenuView>
 {
-    public MenuViewPresenter()
-    {
-    }
-
     protected override void InitPanel()
     {
         base.InitPanel();

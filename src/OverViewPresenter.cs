@@ -3,10 +3,6 @@ using UnityEngine.SceneManagement;
 
 public class OverViewPresenter : ViewPresenterMono<OverViewPresenter, OverView>
 {
-    public OverViewPresenter()
-    {
-    }
-
     protected override void Execute(ViewEvent ve, object o)
     {
         switch (ve)

@@ -3,10 +3,6 @@ using UnityEngine.SceneManagement;
 
 public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseView>
 {
-    public PauseViewPresenter()
-    {
-    }
-
     protected override void Execute(ViewEvent ve, object o)
     {
         switch (ve)

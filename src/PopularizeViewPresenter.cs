@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class PopularizeViewPresenter : ViewPresenterMono<PopularizeViewPresenter, PopularizeView>
 {
-    public PopularizeViewPresenter()
-    {
-    }
-
     protected override void Execute(ViewEvent ve, object o)
     {
         if (ve == ViewEvent.Game3)

@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class SetViewPresenter : ViewPresenterMono<SetViewPresenter, SetView>
 {
-    public SetViewPresenter()
-    {
-    }
-
     protected override void Execute(ViewEvent ve, object o)
     {
         switch (ve)

@@ -6,10 +6,6 @@ public class ShareViewPresenter : ViewPresenterMono<ShareViewPresenter, ShareVie
 {
     private ShareView shareView;
 
-    public ShareViewPresenter()
-    {
-    }
-
     protected override void InitPanel()
     {
         base.InitPanel();

@@ -1,9 +1,5 @@
 public class TipViewPresenter : ViewPresenterMono<TipViewPresenter, TipView>
 {
-    public TipViewPresenter()
-    {
-    }
-
     public void UpdateTipMessage(string message)
     {
         HidePanel();

@@ -6,14 +6,10 @@ public class ViewPresenterMono<T, T2> : MonoBehaviour where T2 : ViewMono
 
     public T2 ViewComponent;
 
-    public ViewPresenterMono()
-    {
-    }
-
     protected virtual void Awake()
     {
-        ViewComponent = base.gameObject.GetComponent<T2>();
-        Instance = base.GetComponent<T>();
+        ViewComponent = gameObject.GetComponent<T2>();
+        Instance = GetComponent<T>();
         InitPanel();
     }
 
