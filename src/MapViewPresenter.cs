@@ -23,7 +23,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
                 if (g == 0)
                 {
                     HidePanel();
-                    ViewPresenterMono<CarsViewPresenter, CarsView>.Instance.ShowPanel();
+                    CarsViewPresenter.Instance.ShowPanel();
                 }
                 else
                 {
@@ -255,7 +255,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
     {
         if (!PlayerManager.Instance.GetCoins(5000))
         {
-            ViewPresenterMono<TipViewPresenter, TipView>.Instance.UpdateTipMessage("NOT Enough Coins");
+            TipViewPresenter.Instance.UpdateTipMessage("NOT Enough Coins");
             return;
         }
 
@@ -361,7 +361,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
                 break;
         }
 
-        ViewPresenterMono<TipViewPresenter, TipView>.Instance.UpdateTipMessage("Unlocked Succeed");
+        TipViewPresenter.Instance.UpdateTipMessage("Unlocked Succeed");
     }
 
 

@@ -13,7 +13,7 @@ public class MenuViewPresenter : ViewPresenterMono<MenuViewPresenter, MenuView>
     {
         if (!GameMgr.Instance.menuBack)
         {
-            ViewPresenterMono<CarsViewPresenter, CarsView>.Instance.ShowPanel();
+            CarsViewPresenter.Instance.ShowPanel();
         }
         else
         {
@@ -28,13 +28,13 @@ public class MenuViewPresenter : ViewPresenterMono<MenuViewPresenter, MenuView>
         switch (ve)
         {
             case ViewEvent.Exit:
-                GameManager.ExitGame(ViewPresenterMono<ShareViewPresenter, ShareView>.Instance.ShowPanel);
+                GameManager.ExitGame(ShareViewPresenter.Instance.ShowPanel);
                 break;
             case ViewEvent.MoreGame:
-                ViewPresenterMono<ShareViewPresenter, ShareView>.Instance.ShowPanelAndMore();
+                ShareViewPresenter.Instance.ShowPanelAndMore();
                 break;
             case ViewEvent.Next:
-                ViewPresenterMono<CarsViewPresenter, CarsView>.Instance.ShowPanel();
+                CarsViewPresenter.Instance.ShowPanel();
                 break;
             case ViewEvent.Rate:
                 GameManager.RateGame();
@@ -49,7 +49,7 @@ public class MenuViewPresenter : ViewPresenterMono<MenuViewPresenter, MenuView>
                 GameManager.ShowAchievementsRequested(PlayerManager.Instance.MapLevel);
                 break;
             case ViewEvent.Set:
-                ViewPresenterMono<SetViewPresenter, SetView>.Instance.ShowSeting();
+                SetViewPresenter.Instance.ShowSeting();
                 break;
             case ViewEvent.FreeCoins:
                 GameMgr.Instance.isGetCoins = true;

@@ -86,7 +86,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
     private void ResumeGame()
     {
         HidePanel();
-        ViewPresenterMono<GameViewPresenter, GameView>.Instance.ShowPanel();
+        GameViewPresenter.Instance.ShowPanel();
         GamePlay.Instance.countDown.enabled = true;
         GameMgr.Instance.lineCarControl.lineCarAudio.source.enabled = true;
         GameMgr.Instance.GamePause(true);
