@@ -8,26 +8,22 @@ public class GameViewPresenter : ViewPresenterMono<GameViewPresenter,GameView>
         {
             case ViewEvent.Left:
                 {
-                    bool flag = (bool)o;
-                    UseLeftController(flag);
+                    UseLeftController((bool)o);
                 }
                 break;
             case ViewEvent.Right:
                 {
-                    bool flag = (bool)o;
-                    UseRightController(flag);
+                    UseRightController((bool)o);
                 }
                 break;
             case ViewEvent.Brake:
                 {
-                    bool flag = (bool)o;
-                    SetBrakeState(flag);
+                    SetBrakeState((bool)o);
                 }
                 break;
             case ViewEvent.Throttle:
                 {
-                    bool flag = (bool)o;
-                    SetThrottle(flag);
+                    SetThrottle((bool)o);
                 }
                 break;
             case ViewEvent.Pause:
@@ -41,14 +37,12 @@ public class GameViewPresenter : ViewPresenterMono<GameViewPresenter,GameView>
                 break;
             case ViewEvent.Full:
                 {
-                    bool flag = (bool)o;
-                    UseFull(flag);
+                    UseFull((bool)o);
                 }
                 break;
             case ViewEvent.Horn:
                 {
-                    bool flag = (bool)o;
-                    if (flag)
+                    if ((bool)o)
                     {
                         GameMgr.Instance.lineCarControl.carLight.SetActive(!GameMgr.Instance.lineCarControl.carLight.activeSelf);
                         SoundManager.Instance.PlayAudio(MusicName.Car_Horn2);
@@ -57,8 +51,7 @@ public class GameViewPresenter : ViewPresenterMono<GameViewPresenter,GameView>
                 break;
             case ViewEvent.CameraChange:
                 {
-                    bool flag = (bool)o;
-                    if (flag)
+                    if ((bool)o)
                     {
                         GameMgr.Instance.SetCameraParent();
                         SoundManager.Instance.PlayAudio(MusicName.click);

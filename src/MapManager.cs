@@ -20,8 +20,7 @@ public class MapManager
         Instance = this;
         for (int i = 0; i < 61; i++)
         {
-            Map temp = new Map(i);
-            mapList.Add(temp);
+            mapList.Add(new Map(i));
         }
         Temp = new Map();
         Temp.gameWay = Map.GameWay.No;

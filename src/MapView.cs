@@ -210,7 +210,7 @@ public class MapView : ViewMono
     public void ShowPlayerLevel(int level, float currentExp, float currentNeedExp)
     {
         TextDict[txtLevel].text = level.ToString();
-        ImgDict[imgLevel].fillAmount = ((float)currentExp / currentNeedExp);
+        ImgDict[imgLevel].fillAmount = currentExp / currentNeedExp;
     }
     public void ShowMap(Map currentMap)
     {

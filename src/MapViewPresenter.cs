@@ -19,8 +19,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
                 GameManager.LoadGame(Load);
                 break;
             case ViewEvent.Back:
-                int g = (int) o;
-                if (g == 0)
+                if ((int) o == 0)
                 {
                     HidePanel();
                     CarsViewPresenter.Instance.ShowPanel();
@@ -32,35 +31,29 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
                 }
                 break;
             case ViewEvent.SelectedMap:
-                int i = (int) o;
-                SelectedMap(i);
+                SelectedMap((int) o);
                 break;
             case ViewEvent.SelectedMode:
-                int a = (int) o;
-                MapManager.Instance.currentMap.gameMode = (Map.GameMode) a;
+                MapManager.Instance.currentMap.gameMode = (Map.GameMode) o;
                 ShowSelectByMode();
                 break;
             case ViewEvent.SelectedWay:
-                int ay = (int) o;
-                MapManager.Instance.currentMap.gameWay = (Map.GameWay) ay;
+                MapManager.Instance.currentMap.gameWay = (Map.GameWay) o;
                 ShowSelectByMode();
                 break;
             case ViewEvent.SelectedScene:
-                int b = (int) o;
-                MapManager.Instance.currentMap.sceneId = b;
+                MapManager.Instance.currentMap.sceneId = (int) o;
                 ShowSelectByScene();
                 break;
             case ViewEvent.SelectedWeather:
-                int d = (int) o;
-                MapManager.Instance.currentMap.weather = d;
+                MapManager.Instance.currentMap.weather = (int) o;
                 ShowSelectByScene();
                 break;
             case ViewEvent.UnLocked:
-                int c = (int) o;
-                UnLockedMap(c);
+                UnLockedMap((int) o);
                 break;
             case ViewEvent.Next:
-                if ((int) MapManager.Instance.currentMap.gameMode == 0)
+                if (MapManager.Instance.currentMap.gameMode == Map.GameMode.CAREER)
                 {
                     ViewComponent.imgMaps.gameObject.SetActive(true);
                     ViewComponent.imgMapInfo.gameObject.SetActive(true);
@@ -121,7 +114,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
                 ViewComponent.ShowSelectByMode(false, false, 0, 0, 0, MapManager.Instance.currentMap);
                 break;
             case Map.GameMode.ENDLESS:
-                if ((int) MapManager.Instance.currentMap.gameWay == 0)
+                if (MapManager.Instance.currentMap.gameWay == Map.GameWay.One)
                 {
                     if (PlayerManager.Instance.player.EndlessOneWayLocked)
                     {
@@ -145,7 +138,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
                     GameData.endlessTwoWayLockedLevel, MapManager.Instance.currentMap);
                 break;
             case Map.GameMode.TIME:
-                if ((int) MapManager.Instance.currentMap.gameWay == 0)
+                if (MapManager.Instance.currentMap.gameWay == Map.GameWay.One)
                 {
                     if (PlayerManager.Instance.player.TimeOneWayLocked)
                     {
@@ -169,7 +162,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
                     GameData.timeTwoWayLockedLevel, MapManager.Instance.currentMap);
                 break;
             case Map.GameMode.FREE:
-                if ((int) MapManager.Instance.currentMap.gameWay == 0)
+                if (MapManager.Instance.currentMap.gameWay == Map.GameWay.One)
                 {
                     if (PlayerManager.Instance.player.FreeOneWayLocked)
                     {

@@ -8,8 +8,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
         switch (ve)
         {
             case ViewEvent.LoadScene:
-                int i = (int) o;
-                if (i == 0)
+                if ((int) o == 0)
                 {
                     GameManager.ExitMenu(Load0);
                 }
@@ -32,13 +31,12 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
                 SetManager.Instance.SetUseMirrors(SetManager.Instance.UseMirrors);
                 break;
             case ViewEvent.CameraChange:
-                int a = (int) o;
-                SetManager.Instance.CameraType = a;
-                SetDefCamera(a);
+                int cameraType = (int) o;
+                SetManager.Instance.CameraType = cameraType;
+                SetDefCamera(cameraType);
                 break;
             case ViewEvent.ControlChange:
-                int g = (int) o;
-                SetManager.Instance.ControlType = g;
+                SetManager.Instance.ControlType = (int) o;
                 SetDefController();
                 break;
             case ViewEvent.Game1:
@@ -66,8 +64,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
         }
         else
         {
-            string name = SceneManager.GetActiveScene().name;
-            SceneManager.LoadScene(name);
+            SceneManager.LoadScene(SceneManager.GetActiveScene().name);
         }
     }
 
@@ -79,8 +76,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
     private void Load1()
     {
         ViewComponent.load.gameObject.SetActive(true);
-        string name = SceneManager.GetActiveScene().name;
-        SceneManager.LoadScene(name);
+        SceneManager.LoadScene(SceneManager.GetActiveScene().name);
     }
 
     private void ResumeGame()

@@ -16,12 +16,10 @@ public class SetViewPresenter : ViewPresenterMono<SetViewPresenter, SetView>
                 ViewComponent.UpdateMirrors(SetManager.Instance.UseMirrors);
                 break;
             case ViewEvent.CameraChange:
-                int a = (int) o;
-                SetManager.Instance.CameraType = a;
+                SetManager.Instance.CameraType = (int) o;
                 break;
             case ViewEvent.ControlChange:
-                int b = (int) o;
-                SetManager.Instance.ControlType = b;
+                SetManager.Instance.ControlType = (int) o;
                 break;
             default:
                 break;
