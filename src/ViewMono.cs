@@ -57,13 +57,12 @@ public class ViewMono:MonoBehaviour {
                 {
                     Debug.LogError(" Button has key");
                 }
-                Button tempButton = button;
                 //为每个按钮绑定点击方法
                 button.onClick.AddListener(() =>
                 {
-                    HandButton(tempButton.gameObject);
+                    HandButton(button.gameObject);
                 });
-                ButtonDict[button.name] = tempButton;
+                ButtonDict[button.name] = button;
             }
         }
     }
@@ -72,8 +71,7 @@ public class ViewMono:MonoBehaviour {
     {
         if (ButtonDict.ContainsKey(key))
         {
-            Button btn = ButtonDict [key];
-            return btn;
+            return ButtonDict[key];
         }
         return null;
     }
@@ -129,8 +127,7 @@ public class ViewMono:MonoBehaviour {
     {
         if (ButtonDict.ContainsKey(key))
         {
-            Button b = ButtonDict[key];
-            b.interactable = flag;
+            ButtonDict[key].interactable = flag;
         }
     }
 
@@ -138,16 +135,14 @@ public class ViewMono:MonoBehaviour {
     {
         if (ButtonDict.ContainsKey(key))
         {
-            Button b = ButtonDict[key];
-            b.gameObject.SetActive(flag);
+            ButtonDict[key].gameObject.SetActive(flag);
         }
     }
     protected virtual void SetImageState(string key, bool flag)
     {
         if (ImgDict.ContainsKey(key))
         {
-            Image b = ImgDict[key];
-            b.gameObject.SetActive(flag);
+            ImgDict[key].gameObject.SetActive(flag);
         }
     }
     /// <summary>
