@@ -83,15 +83,15 @@ public class Bonus : MonoBehaviour
 
     public void Check()
     {
-        int temp = 0;
+        int nearest = 0;
         for (int i = 0; i < imgBonus.Length; i++)
         {
-            if (Vector3.Distance(check.transform.position, imgBonus[i].transform.position) < Vector3.Distance(check.transform.position, imgBonus[temp].transform.position))
+            if (Vector3.Distance(check.transform.position, imgBonus[i].transform.position) < Vector3.Distance(check.transform.position, imgBonus[nearest].transform.position))
             {
-                temp = i;
+                nearest = i;
             }
         }
-        StartCoroutine(AwardAnimation(imgBonus[temp].rectTransform, temp));
+        StartCoroutine(AwardAnimation(imgBonus[nearest].rectTransform, nearest));
     }
 
     IEnumerator StartRatate()
@@ -114,15 +114,15 @@ public class Bonus : MonoBehaviour
     }
     void CheceRotate()
     {
-        int temp = 0;
+        int nearest = 0;
         for (int i = 0; i < imgBonus.Length; i++)
         {
-            if (Vector3.Angle(imgBonus[i].transform.position - check.transform.position, check.transform.up) < Vector3.Angle(imgBonus[temp].transform.position - check.transform.position, check.transform.up))
+            if (Vector3.Angle(imgBonus[i].transform.position - check.transform.position, check.transform.up) < Vector3.Angle(imgBonus[nearest].transform.position - check.transform.position, check.transform.up))
             {
-                temp = i;
+                nearest = i;
             }
         }
-        StartCoroutine(AwardAnimation(imgBonus[temp].rectTransform, temp));
+        StartCoroutine(AwardAnimation(imgBonus[nearest].rectTransform, nearest));
     }
 
     //中奖动画 

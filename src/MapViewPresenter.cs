@@ -107,7 +107,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
             MapManager.Instance.currentMap.gameMode = Map.GameMode.CAREER;
         }
 
-        float num = 0f;
+        float score = 0f;
         switch (MapManager.Instance.currentMap.gameMode)
         {
             case Map.GameMode.CAREER:
@@ -121,7 +121,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
                         MapManager.Instance.currentMap.gameWay = Map.GameWay.No;
                     }
 
-                    num = PlayerManager.Instance.player.EndLessOneScore;
+                    score = PlayerManager.Instance.player.EndLessOneScore;
                 }
                 else if (MapManager.Instance.currentMap.gameWay == Map.GameWay.Two)
                 {
@@ -130,11 +130,11 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
                         MapManager.Instance.currentMap.gameWay = Map.GameWay.No;
                     }
 
-                    num = PlayerManager.Instance.player.EndLessTwoScore;
+                    score = PlayerManager.Instance.player.EndLessTwoScore;
                 }
 
                 ViewComponent.ShowSelectByMode(PlayerManager.Instance.player.EndlessOneWayLocked,
-                    PlayerManager.Instance.player.EndlessTwoWayLocked, num, GameData.endlessOneWayLockedLevel,
+                    PlayerManager.Instance.player.EndlessTwoWayLocked, score, GameData.endlessOneWayLockedLevel,
                     GameData.endlessTwoWayLockedLevel, MapManager.Instance.currentMap);
                 break;
             case Map.GameMode.TIME:
@@ -145,7 +145,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
                         MapManager.Instance.currentMap.gameWay = Map.GameWay.No;
                     }
 
-                    num = PlayerManager.Instance.player.TimeOneScore;
+                    score = PlayerManager.Instance.player.TimeOneScore;
                 }
                 else if (MapManager.Instance.currentMap.gameWay == Map.GameWay.Two)
                 {
@@ -154,11 +154,11 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
                         MapManager.Instance.currentMap.gameWay = Map.GameWay.No;
                     }
 
-                    num = PlayerManager.Instance.player.TimeTwoScore;
+                    score = PlayerManager.Instance.player.TimeTwoScore;
                 }
 
                 ViewComponent.ShowSelectByMode(PlayerManager.Instance.player.TimeOneWayLocked,
-                    PlayerManager.Instance.player.TimeTwoWayLocked, num, GameData.timeOneWayLockedLevel,
+                    PlayerManager.Instance.player.TimeTwoWayLocked, score, GameData.timeOneWayLockedLevel,
                     GameData.timeTwoWayLockedLevel, MapManager.Instance.currentMap);
                 break;
             case Map.GameMode.FREE:
@@ -217,21 +217,21 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter, MapView>
 
     public void ShowCareerMap()
     {
-        int num = 0;
+        int lastUnlocked = 0;
         for (int i = 0; i < MapManager.Instance.mapList.Count; i++)
         {
             ViewComponent.UpdateShowImgLocked(i, MapManager.Instance.mapList[i].Locked);
             if (!MapManager.Instance.mapList[i].Locked)
             {
-                num = i;
+                lastUnlocked = i;
             }
         }
 
-        MapManager.Instance.currentMap = MapManager.Instance.mapList[num];
+        MapManager.Instance.currentMap = MapManager.Instance.mapList[lastUnlocked];
         ViewComponent.ShowMap(MapManager.Instance.currentMap);
-        ViewComponent.imgcar.transform.position = ViewComponent.selectMapImgs[num].transform.position;
-        ViewComponent.selectMapImgs[num].sprite = ViewComponent.currentMap;
-        ViewComponent.selectMapImgs[num].transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
+        ViewComponent.imgcar.transform.position = ViewComponent.selectMapImgs[lastUnlocked].transform.position;
+        ViewComponent.selectMapImgs[lastUnlocked].sprite = ViewComponent.currentMap;
+        ViewComponent.selectMapImgs[lastUnlocked].transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
     }
 
     public void UpdateCoins()

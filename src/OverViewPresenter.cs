@@ -8,7 +8,7 @@ public class OverViewPresenter : ViewPresenterMono<OverViewPresenter, OverView>
         switch (ve)
         {
             case ViewEvent.Next:
-                Ads.ads.showAdMobInterstitialOnly(Load1);
+                Ads.ads.showAdMobInterstitialOnly(LoadNextMap);
                 break;
             case ViewEvent.Restart:
                 GamePlay.Instance.countDown.enabled = true;
@@ -72,7 +72,7 @@ public class OverViewPresenter : ViewPresenterMono<OverViewPresenter, OverView>
         }
     }
 
-    private void Load1()
+    private void LoadNextMap()
     {
         ViewComponent.load.gameObject.SetActive(true);
         if (MapManager.Instance.currentMap.Id < MapManager.Instance.mapList.Count - 1)

@@ -10,11 +10,11 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
             case ViewEvent.LoadScene:
                 if ((int) o == 0)
                 {
-                    GameManager.ExitMenu(Load0);
+                    GameManager.ExitMenu(LoadMenu);
                 }
                 else
                 {
-                    Ads.ads.showAdMobInterstitialOnly(Load1);
+                    Ads.ads.showAdMobInterstitialOnly(ReloadScene);
                 }
 
                 break;
@@ -68,12 +68,12 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
         }
     }
 
-    private void Load0()
+    private void LoadMenu()
     {
         SceneManager.LoadScene(0);
     }
 
-    private void Load1()
+    private void ReloadScene()
     {
         ViewComponent.load.gameObject.SetActive(true);
         SceneManager.LoadScene(SceneManager.GetActiveScene().name);

@@ -68,15 +68,15 @@ public class PlayerManager
     {
         get 
         {
-            int temp = 0;
+            int unlocked = 0;
             for (int i = 0; i < MapManager.Instance.mapList.Count; i++)
             {
                 if (!MapManager.Instance.mapList[i].Locked)
                 {
-                    temp++;
+                    unlocked++;
                 }
             }
-            return temp; 
+            return unlocked; 
         }
     }
 
