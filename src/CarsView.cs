@@ -501,7 +501,7 @@ public class CarsView : ViewMono
         now = DateTime.Now;
         if ((now - last).Days >= 1)
         {
-            ButtonDict["btnSign" + num].gameObject.SetActive(true);
+            ButtonDict[btnSign + num].gameObject.SetActive(true);
         }
         else
         {
@@ -558,7 +558,7 @@ public class CarsView : ViewMono
                     h--;
                     if (h < 0 && dayNum < 4)
                     {
-                        ButtonDict["btnSign" + dayNum].gameObject.SetActive(true);
+                        ButtonDict[btnSign + dayNum].gameObject.SetActive(true);
                         for (int i = 0; i <= dayNum; i++)
                         {
                             TextDict["txtSign" + i].gameObject.SetActive(false);

@@ -116,7 +116,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView> 
                 break;
         }
 
-        SoundManager.Instance.PlayAudio("click");
+        SoundManager.Instance.PlayAudio(MusicName.click);
     }
 
     public void ShowCurrCar() {

@@ -30,7 +30,7 @@ public class PopularizeView : ViewMono
                 break;
         }
 
-        SoundManager.Instance.PlayAudio("click");
+        SoundManager.Instance.PlayAudio(MusicName.click);
         return true;
     }
 

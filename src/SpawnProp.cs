@@ -15,7 +15,7 @@ public class SpawnProp : MonoBehaviour {
     public void Spwan() {
         time += Time.deltaTime;
         if (time > restime) {
-            GameObject go = PoolManager.Instance.GetObject(prefabName[UnityEngine.Random.Range(0, 3)]);
+            GameObject go = PoolManager.Instance.GetObject(prefabName[UnityEngine.Random.Range(0, prefabName.Length)]);
             go.transform.position = transform.position;
             go.transform.rotation = transform.rotation;
 
