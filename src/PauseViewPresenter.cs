@@ -76,7 +76,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
     private void ReloadScene()
     {
         ViewComponent.load.gameObject.SetActive(true);
-        SceneManager.LoadScene(SceneManager.GetActiveScene().name);
+        GameMgr.Instance.ReStartGame();
     }
 
     private void ResumeGame()
